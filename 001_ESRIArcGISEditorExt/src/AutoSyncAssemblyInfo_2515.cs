@@ -1,0 +1,2 @@
+using System.Reflection;
+[assembly: AssemblyVersionAttribute("9.1.0.722")]
