@@ -254,19 +254,15 @@ namespace ESRI.ArcGIS.EditorExt
     }
 
     /// <summary>
-    /// TypeLibType(16) hides these delegates in the type library, and ComVisible(false) keeps them
-    /// out of COM exports. Their parameter lists must match the event methods above exactly,
+    /// ComVisible(false) keeps these delegates out of COM exports. Their parameter lists must match the event methods above exactly,
     /// including the marshalling attributes, or handler binding fails.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void ITabletExtEvents_OnGestureEventHandler([In] ESRITPCGestures gestureType, [In] [MarshalAs(UnmanagedType.Struct)] object hotPoint);
 
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void ITabletExtEvents_OnStartEventHandler();
 
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void ITabletExtEvents_OnStopEventHandler();
 
@@ -344,24 +340,19 @@ namespace ESRI.ArcGIS.EditorExt
     /// <summary>
     /// This signature must match OnActiveErrorsChanged, including the hint parameter.
     /// </summary>
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void ITopologyExtensionEvents_OnActiveErrorsChangedEventHandler([In] esriTEEventHint hint);
 
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void ITopologyExtensionEvents_OnCurrentTopologyChangedEventHandler();
 
-    [TypeLibType(16)]
     [ComVisible(false)]
     public delegate void ITopologyExtensionEvents_OnErrorDeletedEventHandler([In] [MarshalAs(UnmanagedType.Interface)] ITopologyErrorFeature topologyError);
 
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void ITopologyExtensionEvents_OnTopologySelectionChangedEventHandler();
 
     [ComVisible(false)]
-    [TypeLibType(16)]
     public delegate void ITopologyExtensionEvents_OnValidateEventHandler();
     #endregion
 }

@@ -72,9 +72,7 @@ namespace ESRI.ArcGIS.EditorExt
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void set_TopologySymbol([In] esriTopologyElementSymbol whichType, [In, MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Display.ISymbol Symbol);
 	
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[return: MarshalAs(UnmanagedType.BStr)]
-		public virtual extern string get_Name();
+		public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
 		#endregion
 	
 		#region IExtension Members
@@ -285,5 +283,35 @@ namespace ESRI.ArcGIS.EditorExt
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void OnChange([In, MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Geodatabase.IObject obj);
 		#endregion
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void add_OnTopologySelectionChanged(ITopologyExtensionEvents_OnTopologySelectionChangedEventHandler handler);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void remove_OnTopologySelectionChanged(ITopologyExtensionEvents_OnTopologySelectionChangedEventHandler handler);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void add_OnErrorDeleted(ITopologyExtensionEvents_OnErrorDeletedEventHandler handler);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void remove_OnErrorDeleted(ITopologyExtensionEvents_OnErrorDeletedEventHandler handler);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void add_OnActiveErrorsChanged(ITopologyExtensionEvents_OnActiveErrorsChangedEventHandler handler);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void remove_OnActiveErrorsChanged(ITopologyExtensionEvents_OnActiveErrorsChangedEventHandler handler);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void add_OnCurrentTopologyChanged(ITopologyExtensionEvents_OnCurrentTopologyChangedEventHandler handler);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void remove_OnCurrentTopologyChanged(ITopologyExtensionEvents_OnCurrentTopologyChangedEventHandler handler);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void add_OnValidate(ITopologyExtensionEvents_OnValidateEventHandler handler);
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern void remove_OnValidate(ITopologyExtensionEvents_OnValidateEventHandler handler);
 	}
 }

@@ -20,15 +20,11 @@ namespace ESRI.ArcGIS.EditorExt
 		/// <summary>
 		/// Text the undo and redo menu entries display for this operation.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		[return: MarshalAs(UnmanagedType.BStr)]
-		public virtual extern string get_MenuString();
+		public virtual extern string MenuString { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
 	
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern bool get_CanUndo();
+		public virtual extern bool CanUndo { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 	
-		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern bool get_CanRedo();
+		public virtual extern bool CanRedo { [MethodImpl(MethodImplOptions.InternalCall)] get; }
 	
 		/// <summary>
 		/// Do applies the point, Undo reverts it and Redo reapplies it; check CanUndo and CanRedo

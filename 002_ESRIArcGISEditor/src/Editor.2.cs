@@ -85,102 +85,78 @@ namespace ESRI.ArcGIS.Editor {
 	/// <summary>
 	/// Each delegate mirrors one event method, with the same parameters and marshalling. If an
 	/// interface signature changes, the matching delegate must change with it. Each delegate is
-	/// hidden from COM and the type library, so it is for managed use only.
+	/// hidden from COM, so it is for managed use only.
 	/// </summary>
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_OnSelectionChangedEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_OnCurrentLayerChangedEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_OnCurrentTaskChangedEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_OnSketchModifiedEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_OnSketchFinishedEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_AfterDrawSketchEventHandler([In, MarshalAs(UnmanagedType.Interface)] IDisplay pDpy);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_OnStartEditingEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_OnStopEditingEventHandler([In] bool save);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_OnConflictsDetectedEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_OnUndoEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_OnRedoEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_OnCreateFeatureEventHandler([In, MarshalAs(UnmanagedType.Interface)] IObject obj);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_OnChangeFeatureEventHandler([In, MarshalAs(UnmanagedType.Interface)] IObject obj);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents_OnDeleteFeatureEventHandler([In, MarshalAs(UnmanagedType.Interface)] IObject obj);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents2_OnCurrentZChangedEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents2_OnVertexMovedEventHandler([In, MarshalAs(UnmanagedType.Interface)] IPoint point);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents2_OnVertexAddedEventHandler([In, MarshalAs(UnmanagedType.Interface)] IPoint point);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents2_OnVertexDeletedEventHandler([In, MarshalAs(UnmanagedType.Interface)] IPoint point);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents2_BeforeStopEditingEventHandler([In] bool save);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents2_OnAbortEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents2_OnStartOperationEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents2_BeforeStopOperationEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents2_OnStopOperationEventHandler();
 	
 	[ComVisible(false)]
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	public delegate void IEditEvents2_OnSaveEditsEventHandler();
 
 	/// <summary>
@@ -223,7 +199,6 @@ namespace ESRI.ArcGIS.Editor {
 		void BeforeDrawSketch([In, MarshalAs(UnmanagedType.Interface)] IDisplay pDpy);
 	}
 		
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void IEditEvents3_BeforeDrawSketchEventHandler([In, MarshalAs(UnmanagedType.Interface)] IDisplay pDpy);
 

@@ -45,5 +45,9 @@ namespace ESRI.ArcGIS.Editor
 		public virtual extern void OnDelete([In, MarshalAs(UnmanagedType.Interface)] IObject obj);
 
 		public virtual extern void OnChange([In, MarshalAs(UnmanagedType.Interface)] IObject obj);
+
+		public virtual extern void add_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler a);
+
+		public virtual extern void remove_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler a);
 	}
 }

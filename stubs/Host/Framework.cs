@@ -1,0 +1,8 @@
+// Stand-in for the host library ESRI.ArcGIS.Framework, which can't be had here: only what
+// this project's files use, declared from the way they use it.
+namespace ESRI.ArcGIS.Framework
+{
+	public interface AppRef { }
+	public interface IAcceleratorHook { }
+	public interface IDockableWindowDef { }
+}
