@@ -5,4 +5,14 @@ namespace ESRI.ArcGIS.Framework
 	public interface AppRef { }
 	public interface IAcceleratorHook { }
 	public interface IDockableWindowDef { }
+
+	public interface IStatusBar
+	{
+		void set_Message(int pane, string message);
+	}
+
+	public interface IApplication
+	{
+		IStatusBar StatusBar { get; }
+	}
 }

@@ -11,4 +11,17 @@ namespace ESRI.ArcGIS.SystemUI
 		void Undo();
 		void Redo();
 	}
+
+	/// <summary>
+	/// A command of the host's user interface: the host hands it itself in OnCreate, asks
+	/// Enabled, and calls OnClick.
+	/// </summary>
+	public interface ICommand
+	{
+		string Name { get; }
+		string Caption { get; }
+		bool Enabled { get; }
+		void OnCreate(object hook);
+		void OnClick();
+	}
 }

@@ -777,7 +777,7 @@ namespace ReprojectionTool
 			double MOut = 0;
             
 			m_TargetSpatRef.SetFalseOriginAndUnits(m_SpatRefUtilities.XMin,m_SpatRefUtilities.YMin,m_SpatRefUtilities.Precision);
-			m_TargetSpatRef.GetFalseOriginAndUnits(out xorigin,out yorigin,out MOut);
+			m_TargetSpatRef.GetFalseOriginAndUnits(ref xorigin,ref yorigin,ref MOut);
 
 			double xmin = 0;
 			double ymin = 0;

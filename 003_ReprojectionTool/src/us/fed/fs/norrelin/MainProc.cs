@@ -11,6 +11,7 @@ using ESRI.ArcGIS.SystemUI;
 using ESRI.ArcGIS.Utility;
 using ESRI.ArcGIS.esriSystem;
 using System;
+using ReprojectionTool;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;

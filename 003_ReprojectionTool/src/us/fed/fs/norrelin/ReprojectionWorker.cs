@@ -1,4 +1,5 @@
 using System;
+using ReprojectionTool;
 using System.Data;
 using System.Collections;
 using System.ComponentModel;
@@ -15,7 +16,7 @@ using System.Xml;
 using System.Data.OleDb;
 using System.IO;
 namespace us.fed.fs.norrelin {
-    public sealed class ReprojectionWorker : AsyncOperation {
+    public sealed class ReprojectionWorker : AsyncUtils.AsyncOperation {
 
         #region Class Private Members
         private IGxObject m_GxObj = null;                                         // source gx object 
