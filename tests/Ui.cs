@@ -71,6 +71,8 @@ namespace Tests
 
 		private sealed class Answering : IDisposable
 		{
+			// Nested answering: the innermost ticks, offering each form to its answers first.
+			private static readonly List<Answering> s_Active = new List<Answering>();
 			private readonly System.Windows.Forms.Timer m_Timer = new System.Windows.Forms.Timer { Interval = 50 };
 			private readonly HashSet<Form> m_Seen = new HashSet<Form>();
 			private readonly Func<Form, bool>[] m_Answers;
@@ -81,18 +83,27 @@ namespace Tests
 				m_Answers = answers;
 				foreach (Form open in Application.OpenForms)
 					m_Seen.Add(open);
+				s_Active.Add(this);
 				m_Timer.Tick += delegate
 				{
+					if (s_Active[s_Active.Count - 1] != this)
+						return;
+					Func<Form, bool>[] all = Enumerable.Reverse(s_Active).SelectMany(a => a.m_Answers).ToArray();
 					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 					{
-						if (!form.Visible || m_Seen.Contains(form))
+						if (!form.Visible || s_Active.Any(a => a.m_Seen.Contains(form)))
 							continue;
 						m_Seen.Add(form);
-						if (!m_Answers.Any(answer => answer(form)))
+						// Answered from the form's own message loop, so an answer may open
+						// further modal forms, which later ticks answer.
+						form.BeginInvoke(new Action(() =>
 						{
-							m_Unexpected.Add(IsMessageBox(form) ? MessageText(form) : form.Text);
-							form.Close();
-						}
+							if (!all.Any(answer => answer(form)))
+							{
+								m_Unexpected.Add(IsMessageBox(form) ? MessageText(form) : form.Text);
+								form.Close();
+							}
+						}));
 					}
 				};
 				m_Timer.Start();
@@ -102,6 +113,7 @@ namespace Tests
 			{
 				m_Timer.Stop();
 				m_Timer.Dispose();
+				s_Active.Remove(this);
 				if (m_Unexpected.Count > 0)
 					throw new InvalidOperationException("Unexpected form: " + string.Join(" | ", m_Unexpected));
 			}

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ESRI.ArcGIS.Catalog;
+using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
 
 namespace ESRI.ArcGIS.CatalogUI
@@ -88,7 +89,9 @@ namespace ESRI.ArcGIS.CatalogUI
 	}
 
 	/// <summary>
-	/// The coordinate system dialog: a list of the predefined systems. Cancel gives null.
+	/// The coordinate system dialog: a list of the predefined systems, or Import, which takes
+	/// the system of a .prj file, or of a geodatabase's first feature dataset or class with its
+	/// XY domain. Cancel gives null.
 	/// </summary>
 	public class SpatialReferenceDialogClass : ISpatialReferenceDialog2
 	{
@@ -105,18 +108,34 @@ namespace ESRI.ArcGIS.CatalogUI
 		private static ISpatialReference Choose(ISpatialReference current)
 		{
 			SpatialReference[] systems = Predefined.All.ToArray();
-			using (Form form = DialogForm.Create("Spatial Reference Properties", 260))
+			using (Form form = DialogForm.Create("Spatial Reference Properties", 300))
 			{
 				ListBox list = new ListBox { Name = "Systems", Location = new Point(10, 10), Size = new Size(400, 200) };
 				foreach (SpatialReference system in systems)
 					list.Items.Add(system.Name);
 				list.SelectedIndex = current == null ? 0 : Math.Max(0, Array.FindIndex(systems, s => s.Name == current.Name));
 				list.DoubleClick += delegate { form.DialogResult = DialogResult.OK; };
+				TextBox import = new TextBox { Name = "Import", Location = new Point(80, 222), Width = 330 };
+				form.Controls.Add(new Label { Text = "Import", Location = new Point(10, 225), AutoSize = true });
 				form.Controls.Add(list);
+				form.Controls.Add(import);
 				if (form.ShowDialog() != DialogResult.OK || list.SelectedIndex < 0)
 					return null;
-				return systems[list.SelectedIndex];
+				return import.Text.Trim() == string.Empty ? systems[list.SelectedIndex] : Import(import.Text.Trim());
 			}
+		}
+
+		private static ISpatialReference Import(string path)
+		{
+			if (path.EndsWith(".prj", StringComparison.OrdinalIgnoreCase))
+				return new SpatialReferenceEnvironmentClass().CreateESRISpatialReferenceFromPRJFile(path);
+			IEnumDataset datasets = new ESRI.ArcGIS.DataSourcesGDB.AccessWorkspaceFactoryClass().OpenFromFile(path, 0).get_Datasets(esriDatasetType.esriDTAny);
+			for (IDataset dataset = datasets.Next(); dataset != null; dataset = datasets.Next())
+			{
+				if (dataset is IGeoDataset)
+					return ((IGeoDataset)dataset).SpatialReference;
+			}
+			return null;
 		}
 	}
 }
