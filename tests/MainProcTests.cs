@@ -44,7 +44,7 @@ namespace Tests
 		/// Runs the script on the dialog once it is shown, then closes it. Message boxes are
 		/// recorded and closed; the save and coordinate system dialogs take the given answers.
 		/// </summary>
-		internal static List<string> Drive(string geodatabase, Action<MainProc> script, string outputFolder, string outputName, string coordinateSystem, string import = "")
+		internal static List<string> Drive(string geodatabase, Action<MainProc> script, string outputFolder, string outputName, string coordinateSystem, string import = "", bool close = true)
 		{
 			List<string> messages = new List<string>();
 			Click(geodatabase,
@@ -53,7 +53,8 @@ namespace Tests
 					if (!(form is MainProc))
 						return false;
 					script((MainProc)form);
-					form.Close();
+					if (close)
+						form.Close();
 					return true;
 				},
 				form =>

@@ -24,6 +24,12 @@ namespace CatalogStandIn
 		private readonly IStatusBar m_StatusBar = new StatusBar();
 		private readonly IGxObject m_Selected;
 
+		// The host serves its COM classes from its start on.
+		static CatalogApplication()
+		{
+			ObjectLoader.Serve();
+		}
+
 		public CatalogApplication(string geodatabasePath)
 		{
 			string full = Path.GetFullPath(geodatabasePath);

@@ -37,6 +37,16 @@ namespace HostStandIn
 		}
 
 		/// <summary>
+		/// Serves a COM class shell of the host's by a managed object: calls on the shell reach
+		/// the object made by create.
+		/// </summary>
+		public static void Serve(Type shell, Func<object> create)
+		{
+			lock (s_CreationCallbacks)
+				s_CreationCallbacks[shell] = (ObjectCreationDelegate)delegate(IntPtr outer) { return Marshal.GetIUnknownForObject(create()); };
+		}
+
+		/// <summary>
 		/// Lets new build objects of a class derived from ComObject.
 		/// </summary>
 		public static void Register(Type type)

@@ -561,7 +561,7 @@ namespace ESRI.ArcGIS.Geodatabase
 		{
 			ITopologyRule rule = (ITopologyRule)Rule;
 			HashSet<int> ids = new HashSet<int>(Element.SelectNodes("Class").Cast<XmlElement>().Select(c => Owner.OpenFeatureClass(c.GetAttribute("Name")).ObjectClassID));
-			return ids.Contains(rule.OriginClassID) && (rule.DestinationClassID == 0 || ids.Contains(rule.DestinationClassID));
+			return ids.Contains(rule.OriginClassID) && ids.Contains(rule.DestinationClassID);
 		}
 
 		public void AddRule(IRule Rule)

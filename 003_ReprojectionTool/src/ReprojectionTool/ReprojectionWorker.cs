@@ -1617,7 +1617,7 @@ namespace ReprojectionTool
 			//used for compacting the geodatabase
 			//basically a required admin lib file for database compaction, tells it what the system operator is
 			string AppData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-			string SystemDisk = System.IO.Directory.GetDirectoryRoot(System.Environment.SystemDirectory);
+			string SystemDisk = System.IO.Directory.GetDirectoryRoot(System.Environment.SystemDirectory + @"\");
 			string SystemDir = string.Empty;//must point to system.mdw - find location
 			bool FoundSystemMdw = true;
 			

@@ -1028,7 +1028,7 @@ namespace us.fed.fs.norrelin {
         private void CheckSystemMdwFile(out string SystemMdwPath, out bool SystemMdwFound) {
             try {
                 string AppDataDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                string SysDir = Directory.GetDirectoryRoot(Environment.SystemDirectory);
+                string SysDir = Directory.GetDirectoryRoot(Environment.SystemDirectory + "\\");
                 string TempSystemMdwPath = string.Empty;
                 bool IsSystemMdWFound = true;
                 // The Access location under ApplicationData is checked first, then the
