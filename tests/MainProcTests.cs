@@ -30,10 +30,15 @@ namespace Tests
 		/// </summary>
 		internal static void Click(string geodatabase, params Func<Form, bool>[] answers)
 		{
+			Click(new CatalogApplication(geodatabase), answers);
+		}
+
+		internal static void Click(object application, params Func<Form, bool>[] answers)
+		{
 			Ui.Run(() =>
 			{
 				ICommand command = new ReprojectionCommand();
-				command.OnCreate(new CatalogApplication(geodatabase));
+				command.OnCreate(application);
 				Assert.True(command.Enabled);
 				using (Ui.Answer(answers))
 					command.OnClick();
@@ -44,10 +49,12 @@ namespace Tests
 		/// Runs the script on the dialog once it is shown, then closes it. Message boxes are
 		/// recorded and closed; the save and coordinate system dialogs take the given answers.
 		/// </summary>
-		internal static List<string> Drive(string geodatabase, Action<MainProc> script, string outputFolder, string outputName, string coordinateSystem, string import = "", bool close = true)
+		internal static List<string> Drive(string geodatabase, Action<MainProc> script, string outputFolder, string outputName, string coordinateSystem, string import = "", bool close = true, object application = null)
 		{
 			List<string> messages = new List<string>();
-			Click(geodatabase,
+			// Names for the save dialog in turn; an empty one cancels it.
+			Queue<string> names = new Queue<string>(outputName.Split(';'));
+			Click(application ?? new CatalogApplication(geodatabase),
 				form =>
 				{
 					if (!(form is MainProc))
@@ -69,9 +76,10 @@ namespace Tests
 				{
 					if (!form.Text.StartsWith("Navigate"))
 						return false;
+					string name = names.Count > 1 ? names.Dequeue() : names.Peek();
 					Ui.Find<TextBox>(form, "Folder").Text = outputFolder;
-					Ui.Find<TextBox>(form, "FileName").Text = outputName;
-					Ui.Find<Button>(form, "OK").PerformClick();
+					Ui.Find<TextBox>(form, "FileName").Text = name;
+					Ui.Find<Button>(form, name == "" ? "Cancel" : "OK").PerformClick();
 					return true;
 				},
 				form =>

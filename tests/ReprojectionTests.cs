@@ -2,6 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using CatalogStandIn;
+using ESRI.ArcGIS.Catalog;
+using ESRI.ArcGIS.CatalogUI;
+using ESRI.ArcGIS.Framework;
 using System.Windows.Forms;
 using ESRI.ArcGIS.DataSourcesGDB;
 using ESRI.ArcGIS.esriSystem;
@@ -17,6 +22,32 @@ namespace Tests
 	/// </summary>
 	public class ReprojectionTests
 	{
+		/// <summary>
+		/// The catalog application with a status bar that records its messages and hands each to
+		/// a hook, on the thread that writes it.
+		/// </summary>
+		public class RecordingApplication : IApplication, IGxApplication, IStatusBar
+		{
+			private readonly IGxObject m_Selected;
+			public readonly List<string> Messages = new List<string>();
+			public Action<string> Hook = delegate { };
+
+			public RecordingApplication(string geodatabase)
+			{
+				m_Selected = new CatalogApplication(geodatabase).SelectedObject;
+			}
+
+			public IStatusBar StatusBar { get { return this; } }
+			public IGxObject SelectedObject { get { return m_Selected; } }
+
+			public void set_Message(int pane, string message)
+			{
+				lock (Messages)
+					Messages.Add(message);
+				Hook(message);
+			}
+		}
+
 		internal static IWorkspace Open(string path)
 		{
 			return new AccessWorkspaceFactoryClass().OpenFromFile(path, 0);
@@ -88,6 +119,113 @@ namespace Tests
 		{
 			for (IDataset dataset = datasets.Next(); dataset != null; dataset = datasets.Next())
 				yield return dataset;
+		}
+	
+		[Fact]
+		public void AFeatureOutOfTheDomainIsLoggedAndKeptWithoutShape()
+		{
+			string sample = MainProcTests.CopySample();
+			string folder = Path.GetDirectoryName(sample);
+			// A min X inside the data is refused by Options, but the dialog keeps it when it is
+			// then cancelled: the features west of it fall out of the domain.
+			List<string> messages = Reproject(sample, "NAD_1983_UTM_Zone_11N", null, form =>
+			{
+				using (Ui.Answer(options =>
+				{
+					if (!(options is frmSpatialDomain))
+						return false;
+					Ui.Find<TextBox>(options, "txtMinX").Text = "545000";
+					Ui.Find<Button>(options, "btnOK").PerformClick();
+					Ui.Find<Button>(options, "btnCancel").PerformClick();
+					return true;
+				}))
+					MainProcTests.Click(form, "btnSpatialDomain");
+			});
+			string log = Directory.GetFiles(folder, "ReproToolLog_" + DateTime.Now.ToString("yyyyMd") + "_Out.txt").Single();
+			Assert.StartsWith("MinX should be less than ", messages[0]);
+			Assert.Contains("The following features did not reproject because of errors.\nGo to the log file at ", messages[1]);
+			Assert.Contains(Path.GetFileName(log), messages[1]);
+			string[] lines = File.ReadAllLines(log);
+			Assert.Contains("Feature Class:Trailheads OID:1 Error:The coordinates or measures are out of bounds.", lines);
+			Assert.DoesNotContain("Feature Class:Trailheads OID:2 Error:The coordinates or measures are out of bounds.", lines);
+			IFeature kept = ((IFeatureWorkspace)Open(Path.Combine(folder, "Out.mdb"))).OpenFeatureClass("Trailheads").Search(null, false).NextFeature();
+			Assert.True(kept.Shape == null || kept.Shape.IsEmpty);
+			Assert.Equal("Bear Creek", kept.get_Value(kept.Fields.FindField("NAME")));
+		}
+	
+		[Fact]
+		public void CancelBeforeARunRemovesTheProjectionFiles()
+		{
+			string sample = MainProcTests.CopySample();
+			string folder = Path.GetDirectoryName(sample);
+			bool written = false;
+			List<string> messages = MainProcTests.Drive(sample, form =>
+			{
+				MainProcTests.Click(form, "btnTarget");
+				MainProcTests.Click(form, "btnSpatRef");
+				written = File.Exists(Path.Combine(folder, "SourceSpatRef.prj")) && File.Exists(Path.Combine(folder, "TargetSpatRef.prj"));
+				MainProcTests.Click(form, "btnCancel");
+			}, folder, "Out", "NAD_1983_UTM_Zone_11N", close: false);
+			Assert.True(written);
+			Assert.Equal(new[] { "Reprojection is cancelled" }, messages);
+			Assert.Empty(Directory.GetFiles(folder, "*.prj"));
+			Assert.False(File.Exists(Path.Combine(folder, "Out.mdb")));
+		}
+
+		[Fact]
+		public void CancelDuringARunStopsItAndNamesThePartialOutput()
+		{
+			string sample = MainProcTests.CopySample();
+			string target = Path.Combine(Path.GetDirectoryName(sample), "Out.mdb");
+			RecordingApplication application = new RecordingApplication(sample);
+			MainProc dialog = null;
+			application.Hook = message =>
+			{
+				if (message != "Copying domains ...")
+					return;
+				// The worker waits here until Cancel is being clicked on the form's thread.
+				ManualResetEventSlim clicking = new ManualResetEventSlim();
+				dialog.BeginInvoke(new Action(() => { clicking.Set(); MainProcTests.Click(dialog, "btnCancel"); }));
+				clicking.Wait();
+				Thread.Sleep(300);
+			};
+			List<string> messages = MainProcTests.Drive(sample, form =>
+			{
+				dialog = form;
+				MainProcTests.Click(form, "btnTarget");
+				MainProcTests.Click(form, "btnSpatRef");
+				MainProcTests.Click(form, "btnOK");
+			}, Path.GetDirectoryName(sample), "Out", "NAD_1983_UTM_Zone_11N", close: false, application: application);
+			Assert.Equal(new[] { "Reprojection is cancelled\nPlease delete the following geodatabase " + Path.GetFullPath(target).Replace('/', '\\') }, messages);
+			Assert.Contains("Reprojection is cancelled", application.Messages);
+			Assert.DoesNotContain(application.Messages, m => m.StartsWith("Creating feature dataset") || m == "Reprojection is completed");
+			Assert.True(File.Exists(target));
+		}
+
+		[Theory]
+		[InlineData("Out;", "NAD_1983_UTM_Zone_11N", false, "You must select an output personal geodatabase")]
+		[InlineData("Out", "NAD_1983_UTM_Zone_18N", false, "You must select an output spatial reference")]
+		[InlineData("Out", "WGS_1984_UTM_Zone_11N", true, "You must select a Geographic Transformation\n from the lower dropdown list")]
+		public void OKChecksItsInputAndStartsNothing(string outputs, string system, bool clearTransformation, string warning)
+		{
+			string sample = MainProcTests.CopySample();
+			RecordingApplication application = new RecordingApplication(sample);
+			List<string> messages = MainProcTests.Drive(sample, form =>
+			{
+				MainProcTests.Click(form, "btnTarget");
+				MainProcTests.Click(form, "btnSpatRef");
+				if (clearTransformation)
+				{
+					ComboBox transformations = Ui.Find<ComboBox>(form, "cmbGeoTransformation");
+					transformations.SelectedIndex = 0;
+					transformations.SelectedIndex = -1;
+				}
+				MainProcTests.Click(form, "btnTarget");
+				MainProcTests.Click(form, "btnOK");
+			}, Path.GetDirectoryName(sample), outputs, system, application: application);
+			Assert.Equal(warning, messages.Last());
+			Assert.DoesNotContain("Starting reprojection ...", application.Messages);
+			Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(sample), "Out.mdb")));
 		}
 	}
 }

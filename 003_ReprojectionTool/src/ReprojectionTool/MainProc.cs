@@ -723,7 +723,7 @@ namespace ReprojectionTool
 					// This branch runs only when ValidateInput fails. m_ReproWorker is null there
 					// unless a worker has started, and OK is disabled while one runs.
 					this.Cursor = Cursors.WaitCursor;
-					m_ReproWorker.CancelAndWait();
+					if(m_ReproWorker != null) m_ReproWorker.CancelAndWait();
 					this.Cursor = Cursors.Default;//return default
 				}
 			}
