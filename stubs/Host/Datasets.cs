@@ -27,7 +27,7 @@ namespace ESRI.ArcGIS.Geodatabase
 		public string Name { get { return Element.GetAttribute("Name"); } }
 		public abstract esriDatasetType Type { get; }
 		public IWorkspace Workspace { get { return Owner; } }
-		public virtual IEnumDataset Subsets { get { return new EnumDataset(new IDataset[0]); } }
+		public virtual IEnumDataset Subsets { get { return new Enumeration(new object[0]); } }
 		public IName FullName { get { return new TableNameClass { Name = Name, WorkspaceName = (IWorkspaceName)Owner.FullName }; } }
 		public bool CanDelete() { return true; }
 
@@ -229,7 +229,7 @@ namespace ESRI.ArcGIS.Geodatabase
 		internal FeatureDataset(Workspace owner, XmlElement element) : base(owner, element) { }
 
 		public override esriDatasetType Type { get { return esriDatasetType.esriDTFeatureDataset; } }
-		public override IEnumDataset Subsets { get { return new EnumDataset(Children(Owner, Element, esriDatasetType.esriDTAny)); } }
+		public override IEnumDataset Subsets { get { return new Enumeration(Children(Owner, Element, esriDatasetType.esriDTAny)); } }
 		public ISpatialReference SpatialReference { get { return ReadSpatialReference(Element); } }
 
 		public IEnvelope Extent
@@ -249,12 +249,12 @@ namespace ESRI.ArcGIS.Geodatabase
 
 		public IEnumFeatureClass Classes
 		{
-			get { return new EnumFeatureClass(Children(Owner, Element, esriDatasetType.esriDTFeatureClass).Cast<IFeatureClass>()); }
+			get { return new Enumeration(Children(Owner, Element, esriDatasetType.esriDTFeatureClass)); }
 		}
 
 		public IEnumRelationshipClass RelationshipClasses
 		{
-			get { return new EnumRelationshipClass(Children(Owner, Element, esriDatasetType.esriDTRelationshipClass).Cast<IRelationshipClass>()); }
+			get { return new Enumeration(Children(Owner, Element, esriDatasetType.esriDTRelationshipClass)); }
 		}
 
 		public IRelationshipClass CreateRelationshipClass(string relClassName, IObjectClass OriginClass, IObjectClass DestinationClass, string forwardLabel, string backwardLabel, esriRelCardinality Cardinality, esriRelNotification Notification, bool IsComposite, bool IsAttributed, IFields relAttrFields, string OriginPrimaryKey, string destPrimaryKey, string OriginForeignKey, string destForeignKey)
@@ -519,7 +519,7 @@ namespace ESRI.ArcGIS.Geodatabase
 
 		public IEnumFeatureClass get_ClassesByType(esriFeatureType FeatureType)
 		{
-			return new EnumFeatureClass(File.Elements("//FeatureClass[@Network='" + Name + "']").Where(e => e.GetAttribute("FeatureType") == FeatureType.ToString()).Select(e => (IFeatureClass)Wrap(Owner, e)));
+			return new Enumeration(File.Elements("//FeatureClass[@Network='" + Name + "']").Where(e => e.GetAttribute("FeatureType") == FeatureType.ToString()).Select(e => (IFeatureClass)Wrap(Owner, e)));
 		}
 	}
 
@@ -546,12 +546,12 @@ namespace ESRI.ArcGIS.Geodatabase
 
 		public IEnumFeatureClass Classes
 		{
-			get { return new EnumFeatureClass(Element.SelectNodes("Class").Cast<XmlElement>().Select(c => Owner.OpenFeatureClass(c.GetAttribute("Name")))); }
+			get { return new Enumeration(Element.SelectNodes("Class").Cast<XmlElement>().Select(c => Owner.OpenFeatureClass(c.GetAttribute("Name")))); }
 		}
 
 		public IEnumRule Rules
 		{
-			get { return new EnumRule(Element.SelectNodes("Rule").Cast<XmlElement>().Select(TopologyRuleClass.Read)); }
+			get { return new Enumeration(Element.SelectNodes("Rule").Cast<XmlElement>().Select(TopologyRuleClass.Read)); }
 		}
 
 		/// <summary>
@@ -668,33 +668,6 @@ namespace ESRI.ArcGIS.Geodatabase
 		public UID CLSID { get { return null; } }
 		public UID EXTCLSID { get { return null; } }
 		public int FindField(string Name) { return Fields.FindField(Name); }
-	}
-
-	internal sealed class EnumFeatureClass : IEnumFeatureClass
-	{
-		private readonly List<IFeatureClass> m_Items;
-		private int m_Next = 0;
-		internal EnumFeatureClass(IEnumerable<IFeatureClass> items) { m_Items = items.ToList(); }
-		public void Reset() { m_Next = 0; }
-		public IFeatureClass Next() { return m_Next < m_Items.Count ? m_Items[m_Next++] : null; }
-	}
-
-	internal sealed class EnumRelationshipClass : IEnumRelationshipClass
-	{
-		private readonly List<IRelationshipClass> m_Items;
-		private int m_Next = 0;
-		internal EnumRelationshipClass(IEnumerable<IRelationshipClass> items) { m_Items = items.ToList(); }
-		public void Reset() { m_Next = 0; }
-		public IRelationshipClass Next() { return m_Next < m_Items.Count ? m_Items[m_Next++] : null; }
-	}
-
-	internal sealed class EnumRule : IEnumRule
-	{
-		private readonly List<IRule> m_Items;
-		private int m_Next = 0;
-		internal EnumRule(IEnumerable<IRule> items) { m_Items = items.ToList(); }
-		public void Reset() { m_Next = 0; }
-		public IRule Next() { return m_Next < m_Items.Count ? m_Items[m_Next++] : null; }
 	}
 
 	internal sealed class EnumSubtype : IEnumSubtype

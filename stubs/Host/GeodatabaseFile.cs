@@ -167,7 +167,7 @@ namespace ESRI.ArcGIS.Geodatabase
 
 		public IEnumDataset get_Datasets(esriDatasetType datasetType)
 		{
-			return new EnumDataset(Dataset.Children(this, m_File.Root, datasetType));
+			return new Enumeration(Dataset.Children(this, m_File.Root, datasetType));
 		}
 
 		// IDataset: the workspace as a whole.
@@ -281,7 +281,7 @@ namespace ESRI.ArcGIS.Geodatabase
 
 		public IEnumDomain Domains
 		{
-			get { return new EnumDomain(m_File.Elements("/GeoDatabase/Domains/*").Select(e => new Domain((XmlElement)e.CloneNode(true))).ToList()); }
+			get { return new Enumeration(m_File.Elements("/GeoDatabase/Domains/*").Select(e => new Domain((XmlElement)e.CloneNode(true)))); }
 		}
 
 		public bool CanCompact() { return m_File.EditDepth == 0; }
@@ -308,22 +308,21 @@ namespace ESRI.ArcGIS.Geodatabase
 		}
 	}
 
-	internal sealed class EnumDataset : IEnumDataset
+	/// <summary>
+	/// The enumerations of the geodatabase: a list read from its start, null past its end.
+	/// </summary>
+	internal sealed class Enumeration : IEnumDataset, IEnumDomain, IEnumFeatureClass, IEnumRelationshipClass, IEnumRule
 	{
-		private readonly List<IDataset> m_Items;
+		private readonly List<object> m_Items;
 		private int m_Next = 0;
-		internal EnumDataset(IEnumerable<IDataset> items) { m_Items = items.ToList(); }
+		internal Enumeration(IEnumerable<object> items) { m_Items = items.ToList(); }
 		public void Reset() { m_Next = 0; }
-		public IDataset Next() { return m_Next < m_Items.Count ? m_Items[m_Next++] : null; }
-	}
-
-	internal sealed class EnumDomain : IEnumDomain
-	{
-		private readonly List<Domain> m_Items;
-		private int m_Next = 0;
-		internal EnumDomain(List<Domain> items) { m_Items = items; }
-		public void Reset() { m_Next = 0; }
-		public IDomain Next() { return m_Next < m_Items.Count ? m_Items[m_Next++] : null; }
+		private object Next() { return m_Next < m_Items.Count ? m_Items[m_Next++] : null; }
+		IDataset IEnumDataset.Next() { return (IDataset)Next(); }
+		IDomain IEnumDomain.Next() { return (IDomain)Next(); }
+		IFeatureClass IEnumFeatureClass.Next() { return (IFeatureClass)Next(); }
+		IRelationshipClass IEnumRelationshipClass.Next() { return (IRelationshipClass)Next(); }
+		IRule IEnumRule.Next() { return (IRule)Next(); }
 	}
 
 	/// <summary>
