@@ -101,7 +101,7 @@ namespace ESRI.ArcGIS.Geodatabase
 			element.SetAttribute("ShapeType", shape.GeometryDef.GeometryType.ToString());
 			if (datasetReference == null)
 				WriteSpatialReference(element, shape.GeometryDef.SpatialReference);
-			WriteFields(element, fields, null);
+			WriteFields(element, fields);
 			owner.File.Save();
 			return (IFeatureClass)Wrap(owner, element);
 		}
@@ -136,7 +136,7 @@ namespace ESRI.ArcGIS.Geodatabase
 			return double.Parse(text, CultureInfo.InvariantCulture);
 		}
 
-		internal static void WriteFields(XmlElement element, IFields fields, string skip)
+		internal static void WriteFields(XmlElement element, IFields fields)
 		{
 			XmlElement list = (XmlElement)element.AppendChild(element.OwnerDocument.CreateElement("Fields"));
 			for (int i = 0; i < fields.FieldCount; i++)
@@ -641,7 +641,7 @@ namespace ESRI.ArcGIS.Geodatabase
 			e.SetAttribute("OriginForeignKey", originForeignKey);
 			e.SetAttribute("DestinationForeignKey", destForeignKey);
 			if (isAttributed && fields != null)
-				WriteFields(e, fields, null);
+				WriteFields(e, fields);
 			owner.File.Save();
 			return new RelationshipClass(owner, e);
 		}

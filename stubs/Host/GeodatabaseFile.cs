@@ -225,7 +225,7 @@ namespace ESRI.ArcGIS.Geodatabase
 		{
 			XmlElement element = Dataset.NewElement(this, m_File.Root, "Table", Name);
 			element.SetAttribute("ObjectClassID", m_File.NextId("LastClassID").ToString());
-			Dataset.WriteFields(element, Fields, null);
+			Dataset.WriteFields(element, Fields);
 			m_File.Save();
 			return (ITable)Dataset.Wrap(this, element);
 		}

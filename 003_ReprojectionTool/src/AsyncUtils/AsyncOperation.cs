@@ -38,8 +38,6 @@ namespace AsyncUtils
 		{
 			lock (this)
 			{
-				if (m_Thread != null)
-					throw new InvalidOperationException("The operation is already running.");
 				m_Thread = new Thread(Run);
 				m_Thread.IsBackground = true;
 				m_Thread.Start();
