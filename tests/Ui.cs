@@ -35,7 +35,12 @@ namespace Tests
 					finally { done.Set(); }
 				});
 				if (!done.Wait(TimeSpan.FromMinutes(2)))
+				{
+					// Frees the form thread for the tests after this one.
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+						form.BeginInvoke(new Action(form.Close));
 					throw new TimeoutException("The form work did not end.");
+				}
 			}
 			if (failure != null)
 				throw new Exception(failure.Message, failure);
