@@ -1,13 +1,28 @@
 using System;
+using System.Collections;
 using System.Runtime.InteropServices;
 using System.Threading;
 namespace ESRI.ArcGIS.EditorExt
 {
   /// <summary>
-  /// The other halves of the partial providers: the finalisation that Dispose runs. It unadvises
-  /// every sink helper still advised and releases the connection point, so a later add starts
-  /// again from Init.
+  /// The finalisation of the partial providers: it unadvises every sink helper still advised and
+  /// releases the connection point, so a later add starts again from Init.
   /// </summary>
+  internal static class ProviderFinalization
+  {
+	  internal static void Release ( ref UCOMIConnectionPoint connectionPoint, ref ArrayList sinkHelpers, Func<object, int> cookie )
+	  {
+		  if ( connectionPoint != null )
+		  {
+			  foreach ( object helper in sinkHelpers )
+				  connectionPoint.Unadvise ( cookie ( helper ) );
+			  Marshal.ReleaseComObject(connectionPoint );
+			  connectionPoint = null ;
+			  sinkHelpers = null ;
+		  }
+	  }
+  }
+
   internal sealed partial class IControlPointContainerEvents_EventProvider
   {
 	  void Finalize()
@@ -15,14 +30,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  Monitor.Enter(this);
 		  try
 		  {
-			  if ( m_ConnectionPoint != null )
-			  {
-				  foreach ( IControlPointContainerEvents_SinkHelper helper in m_aEventSinkHelpers )
-					  m_ConnectionPoint.Unadvise ( helper.m_dwCookie );
-				  Marshal.ReleaseComObject(m_ConnectionPoint );
-				  m_ConnectionPoint = null ;
-				  m_aEventSinkHelpers = null ;
-			  }
+			  ProviderFinalization.Release ( ref m_ConnectionPoint, ref m_aEventSinkHelpers, helper => ((IControlPointContainerEvents_SinkHelper)helper).m_dwCookie );
 		  }
 		  finally
 		  {
@@ -38,14 +46,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  Monitor.Enter(this);
 		  try
 		  {
-			  if ( m_ConnectionPoint != null )
-			  {
-				  foreach ( ITopologyExtensionEvents_SinkHelper helper in m_aEventSinkHelpers )
-					  m_ConnectionPoint.Unadvise ( helper.m_dwCookie );
-				  Marshal.ReleaseComObject(m_ConnectionPoint );
-				  m_ConnectionPoint = null ;
-				  m_aEventSinkHelpers = null ;
-			  }
+			  ProviderFinalization.Release ( ref m_ConnectionPoint, ref m_aEventSinkHelpers, helper => ((ITopologyExtensionEvents_SinkHelper)helper).m_dwCookie );
 		  }
 		  finally
 		  {

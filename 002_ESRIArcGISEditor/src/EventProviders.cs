@@ -1,28 +1,34 @@
 namespace ESRI.ArcGIS.Editor
 {
 	using System;
+	using System.Collections;
 	using System.Runtime.InteropServices;
 
 	/// <summary>
-	/// The other halves of the partial providers: the finalisation that Dispose runs. It unadvises
-	/// every sink helper still advised and releases the connection point, so a later add starts
-	/// again from Init.
+	/// The finalisation of the partial providers: it unadvises every sink helper still advised
+	/// and releases the connection point, so a later add starts again from Init.
 	/// </summary>
+	internal static class ProviderFinalization
+	{
+		internal static void Release(ref UCOMIConnectionPoint connectionPoint, ref ArrayList sinkHelpers, Func<object, int> cookie)
+		{
+			if (connectionPoint != null)
+			{
+				foreach (object helper in sinkHelpers)
+					connectionPoint.Unadvise(cookie(helper));
+				Marshal.ReleaseComObject(connectionPoint);
+				connectionPoint = null;
+				sinkHelpers = null;
+			}
+		}
+	}
+
 	internal sealed partial class IEditEvents2_EventProvider
 	{
 		void Finalize()
 		{
 			lock (this)
-			{
-				if (m_ConnectionPoint != null)
-				{
-					foreach (IEditEvents2_SinkHelper tmp in m_aEventSinkHelpers)
-						m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
-					Marshal.ReleaseComObject(m_ConnectionPoint);
-					m_ConnectionPoint = null;
-					m_aEventSinkHelpers = null;
-				}
-			}
+				ProviderFinalization.Release(ref m_ConnectionPoint, ref m_aEventSinkHelpers, helper => ((IEditEvents2_SinkHelper)helper).m_dwCookie);
 		}
 	}
 
@@ -31,16 +37,7 @@ namespace ESRI.ArcGIS.Editor
 		void Finalize()
 		{
 			lock (this)
-			{
-				if (m_ConnectionPoint != null)
-				{
-					foreach (IEditEvents3_SinkHelper tmp in m_aEventSinkHelpers)
-						m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
-					Marshal.ReleaseComObject(m_ConnectionPoint);
-					m_ConnectionPoint = null;
-					m_aEventSinkHelpers = null;
-				}
-			}
+				ProviderFinalization.Release(ref m_ConnectionPoint, ref m_aEventSinkHelpers, helper => ((IEditEvents3_SinkHelper)helper).m_dwCookie);
 		}
 	}
 
@@ -49,16 +46,7 @@ namespace ESRI.ArcGIS.Editor
 		void Finalize()
 		{
 			lock (this)
-			{
-				if (m_ConnectionPoint != null)
-				{
-					foreach (ISelectionEvents_SinkHelper tmp in m_aEventSinkHelpers)
-						m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
-					Marshal.ReleaseComObject(m_ConnectionPoint);
-					m_ConnectionPoint = null;
-					m_aEventSinkHelpers = null;
-				}
-			}
+				ProviderFinalization.Release(ref m_ConnectionPoint, ref m_aEventSinkHelpers, helper => ((ISelectionEvents_SinkHelper)helper).m_dwCookie);
 		}
 	}
 
@@ -70,16 +58,7 @@ namespace ESRI.ArcGIS.Editor
 		~IAttributeWindowEvents_EventProvider()
 		{
 			lock (this)
-			{
-				if (m_ConnectionPoint != null)
-				{
-					foreach (IAttributeWindowEvents_SinkHelper tmp in m_aEventSinkHelpers)
-						m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
-					Marshal.ReleaseComObject(m_ConnectionPoint);
-					m_ConnectionPoint = null;
-					m_aEventSinkHelpers = null;
-				}
-			}
+				ProviderFinalization.Release(ref m_ConnectionPoint, ref m_aEventSinkHelpers, helper => ((IAttributeWindowEvents_SinkHelper)helper).m_dwCookie);
 		}
 	}
 
@@ -88,16 +67,7 @@ namespace ESRI.ArcGIS.Editor
 		~IEditToolEvents_EventProvider()
 		{
 			lock (this)
-			{
-				if (m_ConnectionPoint != null)
-				{
-					foreach (IEditToolEvents_SinkHelper tmp in m_aEventSinkHelpers)
-						m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
-					Marshal.ReleaseComObject(m_ConnectionPoint);
-					m_ConnectionPoint = null;
-					m_aEventSinkHelpers = null;
-				}
-			}
+				ProviderFinalization.Release(ref m_ConnectionPoint, ref m_aEventSinkHelpers, helper => ((IEditToolEvents_SinkHelper)helper).m_dwCookie);
 		}
 	}
 }
