@@ -52,13 +52,13 @@ namespace ESRI.ArcGIS.Catalog
 		}
 
 		public string Name { get { return Path.GetFileName(m_Path.TrimEnd('\\', '/')); } }
-		public string FullName { get { return GeodatabaseFileName.Full(m_Path).Replace('/', '\\'); } }
+		public string FullName { get { return GeodatabaseFile.HostPath(m_Path); } }
 
 		public IGxObject Parent
 		{
 			get
 			{
-				string parent = Path.GetDirectoryName(GeodatabaseFileName.Full(m_Path));
+				string parent = Path.GetDirectoryName(GeodatabaseFile.FullPath(m_Path));
 				return parent == null ? null : new GxFolder(parent);
 			}
 		}
@@ -70,7 +70,7 @@ namespace ESRI.ArcGIS.Catalog
 
 		public void Refresh()
 		{
-			m_Listing = Directory.GetFiles(GeodatabaseFileName.Full(m_Path));
+			m_Listing = Directory.GetFiles(GeodatabaseFile.FullPath(m_Path));
 		}
 	}
 
@@ -89,7 +89,7 @@ namespace ESRI.ArcGIS.Catalog
 		}
 
 		public string Name { get { return Path.GetFileName(m_Path); } }
-		public string FullName { get { return GeodatabaseFileName.Full(m_Path).Replace('/', '\\'); } }
+		public string FullName { get { return GeodatabaseFile.HostPath(m_Path); } }
 		public IGxObject Parent { get { return m_Parent; } }
 		public void Refresh() { }
 
@@ -110,14 +110,6 @@ namespace ESRI.ArcGIS.Catalog
 		}
 	}
 
-	internal static class GeodatabaseFileName
-	{
-		internal static string Full(string path)
-		{
-			return Path.GetFullPath(path.Replace('\\', Path.DirectorySeparatorChar));
-		}
-	}
-
 	public class GxCatalogClass : IGxCatalog
 	{
 		/// <summary>
@@ -125,7 +117,7 @@ namespace ESRI.ArcGIS.Catalog
 		/// </summary>
 		public object GetObjectFromFullName(string Name, out int numFound)
 		{
-			string full = GeodatabaseFileName.Full(Name);
+			string full = GeodatabaseFile.FullPath(Name);
 			numFound = 1;
 			if (File.Exists(full))
 				return new GxDatabase(Name, new GxFolder(Path.GetDirectoryName(full)));

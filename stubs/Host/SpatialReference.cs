@@ -311,12 +311,7 @@ namespace ESRI.ArcGIS.Geometry
 		internal void Apply(CoordinateSystem system, string datumName)
 		{
 			bool isSource = ((GeographicCoordinateSystemClass)Predefined.Create(m_From)).DatumName == datumName;
-			DatumOf(system).Wgs84Parameters = isSource ? new Wgs84ConversionInfo(m_DX, m_DY, m_DZ, 0, 0, 0, 0) : new Wgs84ConversionInfo();
-		}
-
-		private static HorizontalDatum DatumOf(CoordinateSystem system)
-		{
-			return SpatialReference.DatumOf(system);
+			SpatialReference.DatumOf(system).Wgs84Parameters = isSource ? new Wgs84ConversionInfo(m_DX, m_DY, m_DZ, 0, 0, 0, 0) : new Wgs84ConversionInfo();
 		}
 	}
 
