@@ -67,12 +67,18 @@ namespace Tests
 			}, Path.GetDirectoryName(sample), "Out", system, close: false);
 		}
 
+		// The first trailhead, -116.52 43.61, worked out with PROJ's cs2cs: GRS 1980 to UTM zone
+		// 11N; Clarke 1866 shifted by NAD_1927_To_WGS_1984_4's -8, 160, 176 m (+towgs84) to it;
+		// met to the centimetre.
 		[Theory]
-		[InlineData("NAD_1983_UTM_Zone_11N", null)]
-		[InlineData("WGS_1984_UTM_Zone_11N", "NAD_1983_To_WGS_1984_1")]
-		public void OKWritesTheGeodatabaseInTheChosenSystem(string system, string transformation)
+		[InlineData("GCS_North_American_1983", "NAD_1983_UTM_Zone_11N", null, 538734.7794, 4828669.7976)]
+		[InlineData("GCS_North_American_1927", "WGS_1984_UTM_Zone_11N", "NAD_1927_To_WGS_1984_4", 538656.2907, 4828655.4713)]
+		public void OKWritesTheGeodatabaseInTheChosenSystem(string input, string system, string transformation, double x, double y)
 		{
 			string sample = MainProcTests.CopySample();
+			// The sample's coordinates taken as North American 1927.
+			if (input.EndsWith("1927"))
+				File.WriteAllText(sample, File.ReadAllText(sample).Replace("North_American_1983", "North_American_1927").Replace("GRS_1980&quot;,6378137.0,298.257222101", "Clarke_1866&quot;,6378206.4,294.9786982"));
 			List<string> messages = Reproject(sample, system, transformation);
 			Assert.Equal(new[] { "Completed\n\nGeometric network is dropped.\nYou will need to rebuild the network with ESRI \nor other data appropriate tools if you expect to \nuse a network on your reprojected data.\n\n" }, messages);
 
@@ -85,9 +91,8 @@ namespace Tests
 			// Shapes are projected, attributes copied.
 			IFeatureClass trailheads = output.OpenFeatureClass("Trailheads");
 			IFeature first = trailheads.Search(null, false).NextFeature();
-			IPoint expected = SpatialRefUtilitiesTests.Projected(-116.52, 43.61, SpatialRefUtilitiesTests.System(4269), ((IGeoDataset)forest).SpatialReference);
-			Assert.Equal(expected.X, ((IPoint)first.Shape).X, 3);
-			Assert.Equal(expected.Y, ((IPoint)first.Shape).Y, 3);
+			Assert.Equal(x, ((IPoint)first.Shape).X, 0.01);
+			Assert.Equal(y, ((IPoint)first.Shape).Y, 0.01);
 			Assert.Equal("Bear Creek", first.get_Value(first.Fields.FindField("NAME")));
 			Assert.Equal(2, output.OpenFeatureClass("Campgrounds").FeatureCount(null));
 			Assert.Equal(system, ((IGeoDataset)output.OpenFeatureClass("Campgrounds")).SpatialReference.Name);
@@ -107,7 +112,7 @@ namespace Tests
 			IRelationshipClass standInspections = (IRelationshipClass)Names2(((IWorkspace)output).get_Datasets(esriDatasetType.esriDTRelationshipClass)).Single();
 			Assert.Equal("Inspections", ((IDataset)standInspections.DestinationClass).Name);
 			string metadata = ((IXmlPropertySet2)((IMetadata)trailheads).Metadata).GetXml("/metadata");
-			Assert.Contains("Reprojected from GCS_North_American_1983 to " + system + ".", metadata);
+			Assert.Contains("Reprojected from " + input + " to " + system + ".", metadata);
 		}
 
 		internal static IEnumerable<string> Names(IEnumDataset datasets)

@@ -124,7 +124,7 @@ namespace ESRI.ArcGIS.Geometry
 			SpatialReference to = newReferenceSystem as SpatialReference;
 			if (from != null && to != null && !IsEmpty)
 			{
-				ICoordinateTransformation transform = ESRI.ArcGIS.Geometry.SpatialReference.Transformation(from, to, geoTransformation as GeoTransformation);
+				ICoordinateTransformation transform = ESRI.ArcGIS.Geometry.SpatialReference.Transformation(from, to, geoTransformation as GeoTransformation, direction);
 				bool failed = false;
 				foreach (List<double[]> part in Parts)
 				{

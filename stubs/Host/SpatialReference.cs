@@ -130,8 +130,6 @@ namespace ESRI.ArcGIS.Geometry
 			return (IClone)MemberwiseClone();
 		}
 
-		internal abstract string DatumName { get; }
-
 		/// <summary>
 		/// Reads the host's text form. The factory code is found by name among the predefined
 		/// systems, as a PRJ file carries none.
@@ -153,11 +151,12 @@ namespace ESRI.ArcGIS.Geometry
 
 		/// <summary>
 		/// The transformation from one system to another. Given a geographic transformation, its
-		/// parameters shift the datum it starts from; with none the datums are taken as equal.
+		/// parameters shift the datum it starts from: forward that is the source's, reverse the
+		/// target's. With none the datums are taken as equal.
 		/// </summary>
-		internal static ICoordinateTransformation Transformation(SpatialReference from, SpatialReference to, GeoTransformation geoTransformation)
+		internal static ICoordinateTransformation Transformation(SpatialReference from, SpatialReference to, GeoTransformation geoTransformation, esriTransformDirection direction)
 		{
-			string key = from.Wkt + "|" + to.Wkt + "|" + (geoTransformation == null ? "" : geoTransformation.Name);
+			string key = from.Wkt + "|" + to.Wkt + "|" + (geoTransformation == null ? "" : geoTransformation.Name + "|" + direction);
 			lock (s_Transformations)
 			{
 				ICoordinateTransformation transformation;
@@ -168,8 +167,9 @@ namespace ESRI.ArcGIS.Geometry
 					CoordinateSystem target = factory.CreateFromWkt(to.Wkt);
 					if (geoTransformation != null)
 					{
-						geoTransformation.Apply(source, from.DatumName);
-						geoTransformation.Apply(target, to.DatumName);
+						bool forward = direction == esriTransformDirection.esriTransformForward;
+						geoTransformation.Apply(source, forward);
+						geoTransformation.Apply(target, !forward);
 					}
 					transformation = new CoordinateTransformationFactory().CreateFromCoordinateSystems(source, target);
 					s_Transformations[key] = transformation;
@@ -189,14 +189,12 @@ namespace ESRI.ArcGIS.Geometry
 	{
 		internal GeographicCoordinateSystemClass(string wkt, int factoryCode) : base(wkt, factoryCode) { }
 
-		internal override string DatumName
+		public IDatum Datum { get { return this; } }
+
+		string IDatum.Name
 		{
 			get { return Regex.Match(Wkt, "DATUM\\[\"([^\"]*)\"").Groups[1].Value; }
 		}
-
-		public IDatum Datum { get { return this; } }
-
-		string IDatum.Name { get { return DatumName; } }
 	}
 
 	public class ProjectedCoordinateSystemClass : SpatialReference, IProjectedCoordinateSystem4
@@ -207,11 +205,6 @@ namespace ESRI.ArcGIS.Geometry
 		internal ProjectedCoordinateSystemClass(string wkt, int factoryCode, double[] horizon) : base(wkt, factoryCode)
 		{
 			Horizon = horizon;
-		}
-
-		internal override string DatumName
-		{
-			get { return ((GeographicCoordinateSystemClass)GeographicCoordinateSystem).DatumName; }
 		}
 
 		public IGeographicCoordinateSystem GeographicCoordinateSystem
@@ -306,11 +299,11 @@ namespace ESRI.ArcGIS.Geometry
 		}
 
 		/// <summary>
-		/// Gives the system the shift of its datum to the datum this transformation ends in.
+		/// Gives the system's datum the shift to the datum this transformation ends in, when it
+		/// stands for the datum the transformation starts from; no shift otherwise.
 		/// </summary>
-		internal void Apply(CoordinateSystem system, string datumName)
+		internal void Apply(CoordinateSystem system, bool isSource)
 		{
-			bool isSource = ((GeographicCoordinateSystemClass)Predefined.Create(m_From)).DatumName == datumName;
 			SpatialReference.DatumOf(system).Wgs84Parameters = isSource ? new Wgs84ConversionInfo(m_DX, m_DY, m_DZ, 0, 0, 0, 0) : new Wgs84ConversionInfo();
 		}
 	}
