@@ -21,10 +21,7 @@ namespace ESRI.ArcGIS.Catalog
 		IWorkspace Workspace { get; }
 	}
 
-	public interface IGxObjectFilter
-	{
-		bool CanDisplayObject(IGxObject @object);
-	}
+	public interface IGxObjectFilter { }
 
 	public interface IEnumGxObject
 	{
@@ -39,12 +36,11 @@ namespace ESRI.ArcGIS.Catalog
 	}
 
 	/// <summary>
-	/// A folder. Refresh reads its listing again.
+	/// A folder.
 	/// </summary>
 	public class GxFolder : IGxObject
 	{
 		private readonly string m_Path;
-		private string[] m_Listing;
 
 		public GxFolder(string path)
 		{
@@ -63,15 +59,7 @@ namespace ESRI.ArcGIS.Catalog
 			}
 		}
 
-		/// <summary>
-		/// The files the folder held at the last refresh.
-		/// </summary>
-		public string[] Listing { get { return m_Listing; } }
-
-		public void Refresh()
-		{
-			m_Listing = Directory.GetFiles(GeodatabaseFile.FullPath(m_Path));
-		}
+		public void Refresh() { }
 	}
 
 	/// <summary>
@@ -130,11 +118,5 @@ namespace ESRI.ArcGIS.Catalog
 		public void Close() { }
 	}
 
-	public class GxFilterPersonalGeodatabasesClass : IGxObjectFilter
-	{
-		public bool CanDisplayObject(IGxObject @object)
-		{
-			return @object is GxFolder || @object is IGxDatabase;
-		}
-	}
+	public class GxFilterPersonalGeodatabasesClass : IGxObjectFilter { }
 }

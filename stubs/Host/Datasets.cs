@@ -441,11 +441,6 @@ namespace ESRI.ArcGIS.Geodatabase
 		public esriFeatureType FeatureType { get { return (esriFeatureType)Enum.Parse(typeof(esriFeatureType), Element.GetAttribute("FeatureType")); } }
 		public ISpatialReference SpatialReference { get { return ReadSpatialReference(Element); } }
 
-		public IFeatureDataset FeatureDataset
-		{
-			get { return Element.ParentNode.Name == "FeatureDataset" ? new FeatureDataset(Owner, (XmlElement)Element.ParentNode) : null; }
-		}
-
 		internal override Row NewRow()
 		{
 			return new Feature(this);

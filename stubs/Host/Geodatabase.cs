@@ -135,7 +135,6 @@ namespace ESRI.ArcGIS.Geodatabase
 		void StartEditOperation();
 		void StopEditOperation();
 		void StopEditing(bool saveEdits);
-		bool IsBeingEdited();
 	}
 
 	public interface IWorkspaceDomains
@@ -252,7 +251,6 @@ namespace ESRI.ArcGIS.Geodatabase
 		string ShapeFieldName { get; }
 		esriGeometryType ShapeType { get; }
 		esriFeatureType FeatureType { get; }
-		IFeatureDataset FeatureDataset { get; }
 		int FeatureCount(IQueryFilter QueryFilter);
 		IFeatureCursor Search(IQueryFilter filter, bool Recycling);
 		IFeatureCursor Insert(bool useBuffering);
@@ -303,7 +301,6 @@ namespace ESRI.ArcGIS.Geodatabase
 	public interface IQueryFilter
 	{
 		string SubFields { get; set; }
-		string WhereClause { get; set; }
 	}
 
 	public interface IFields
@@ -352,7 +349,6 @@ namespace ESRI.ArcGIS.Geodatabase
 	public interface IDomain
 	{
 		string Name { get; }
-		esriFieldType FieldType { get; }
 	}
 
 	public interface IEnumDomain

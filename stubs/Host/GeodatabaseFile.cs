@@ -247,7 +247,6 @@ namespace ESRI.ArcGIS.Geodatabase
 		public void StartEditing(bool withUndoRedo) { lock (m_File) m_File.EditDepth++; }
 		public void StartEditOperation() { }
 		public void StopEditOperation() { }
-		public bool IsBeingEdited() { return m_File.EditDepth > 0; }
 
 		public void StopEditing(bool saveEdits)
 		{
@@ -333,7 +332,6 @@ namespace ESRI.ArcGIS.Geodatabase
 		internal readonly XmlElement Element;
 		internal Domain(XmlElement element) { Element = element; }
 		public string Name { get { return Element.GetAttribute("Name"); } }
-		public esriFieldType FieldType { get { return (esriFieldType)Enum.Parse(typeof(esriFieldType), Element.GetAttribute("FieldType")); } }
 		public IClone Clone() { return new Domain((XmlElement)Element.CloneNode(true)); }
 	}
 
@@ -375,7 +373,6 @@ namespace ESRI.ArcGIS.Geodatabase
 	{
 		private string m_SubFields = "*";
 		public string SubFields { get { return m_SubFields; } set { m_SubFields = value; } }
-		public string WhereClause { get; set; }
 	}
 
 	public interface ExportXML : IMetadataExport { }

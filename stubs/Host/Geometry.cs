@@ -207,35 +207,15 @@ namespace ESRI.ArcGIS.Geometry
 		public override esriGeometryType GeometryType { get { return esriGeometryType.esriGeometryPolyline; } }
 	}
 
-	public class PolygonClass : GeometryBase, IPolygon, IRelationalOperator
+	public class PolygonClass : GeometryBase, IPolygon
 	{
 		public override esriGeometryType GeometryType { get { return esriGeometryType.esriGeometryPolygon; } }
-
-		/// <summary>
-		/// Every vertex of the other geometry lies inside a ring (even-odd rule).
-		/// </summary>
-		public bool Contains(IGeometry other)
-		{
-			GeometryBase geometry = (GeometryBase)other;
-			return !geometry.IsEmpty && geometry.Parts.SelectMany(p => p).All(c => Parts.Count(ring => Inside(ring, c[0], c[1])) % 2 == 1);
-		}
-
-		private static bool Inside(List<double[]> ring, double x, double y)
-		{
-			bool inside = false;
-			for (int i = 0, j = ring.Count - 1; i < ring.Count; j = i++)
-			{
-				if ((ring[i][1] > y) != (ring[j][1] > y) && x < (ring[j][0] - ring[i][0]) * (y - ring[i][1]) / (ring[j][1] - ring[i][1]) + ring[i][0])
-					inside = !inside;
-			}
-			return inside;
-		}
 	}
 
 	/// <summary>
 	/// Its one part holds the lower left and upper right corners.
 	/// </summary>
-	public class EnvelopeClass : GeometryBase, IEnvelope, IRelationalOperator
+	public class EnvelopeClass : GeometryBase, IEnvelope
 	{
 		public override esriGeometryType GeometryType { get { return esriGeometryType.esriGeometryEnvelope; } }
 
@@ -275,12 +255,6 @@ namespace ESRI.ArcGIS.Geometry
 				dy = (YMax - YMin) * (dy - 1) / 2;
 			}
 			PutCoords(XMin - dx, YMin - dy, XMax + dx, YMax + dy);
-		}
-
-		public bool Contains(IGeometry other)
-		{
-			IEnvelope env = other.Envelope;
-			return !IsEmpty && !other.IsEmpty && env.XMin >= XMin && env.XMax <= XMax && env.YMin >= YMin && env.YMax <= YMax;
 		}
 	}
 }

@@ -80,7 +80,6 @@ namespace ESRI.ArcGIS.esriSystem
 
 	public interface IPropertySet
 	{
-		int Count { get; }
 		void SetProperty(string Name, object Value);
 		object GetProperty(string Name);
 	}
@@ -89,7 +88,6 @@ namespace ESRI.ArcGIS.esriSystem
 	{
 		private readonly System.Collections.Generic.Dictionary<string, object> m_Properties = new System.Collections.Generic.Dictionary<string, object>(System.StringComparer.OrdinalIgnoreCase);
 
-		public int Count { get { return m_Properties.Count; } }
 		public void SetProperty(string Name, object Value) { m_Properties[Name] = Value; }
 		public object GetProperty(string Name)
 		{
@@ -117,7 +115,7 @@ namespace ESRI.ArcGIS.esriSystem
 	/// <summary>
 	/// Metadata: an XML document.
 	/// </summary>
-	public class XmlPropertySetClass : IXmlPropertySet2, IPropertySet
+	public class XmlPropertySetClass : PropertySetClass, IXmlPropertySet2
 	{
 		internal readonly System.Xml.XmlDocument Document = new System.Xml.XmlDocument();
 
@@ -145,20 +143,6 @@ namespace ESRI.ArcGIS.esriSystem
 				if (action == esriXmlSetPropertyAction.esriXSPAAddOrReplace || (exists == (action == esriXmlSetPropertyAction.esriXSPAReplaceIfExists)))
 					element.SetAttribute(attributeName, attributeValue);
 			}
-		}
-
-		public int Count { get { return Document.DocumentElement.ChildNodes.Count; } }
-
-		public void SetProperty(string Name, object Value)
-		{
-			System.Xml.XmlNode node = Document.SelectSingleNode(Name) ?? Document.DocumentElement.AppendChild(Document.CreateElement(Name));
-			node.InnerText = System.Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture);
-		}
-
-		public object GetProperty(string Name)
-		{
-			System.Xml.XmlNode node = Document.SelectSingleNode(Name);
-			return node == null ? null : node.InnerText;
 		}
 	}
 }
