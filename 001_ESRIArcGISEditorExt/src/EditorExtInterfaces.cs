@@ -259,7 +259,7 @@ namespace ESRI.ArcGIS.EditorExt
     {
     }
 
-    [ComImport, Guid("1DBA5BDC-90C3-5C3A-B363-6ADE13B0E5A0"), CoClass(typeof(EdgeMatchClass))]
+    [ComImport, Guid("55E5F849-1ECA-56C1-AE61-E75637374FA2"), CoClass(typeof(EdgeMatchClass))]
     public interface EdgeMatch : IEdgeMatch
     {
     }
@@ -279,7 +279,7 @@ namespace ESRI.ArcGIS.EditorExt
     {
     }
 
-    [ComImport, Guid("CA37EAE2-D61E-5EBA-AAFF-33561B9CD9B5"), CoClass(typeof(MapTopologyClass))]
+    [ComImport, Guid("08283D79-E548-5687-9F9C-2E94F7E78969"), CoClass(typeof(MapTopologyClass))]
     public interface MapTopology : IMapTopology
     {
     }

@@ -72,7 +72,12 @@ namespace ESRI.ArcGIS.EditorExt
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void set_TopologySymbol([In] esriTopologyElementSymbol whichType, [In, MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Display.ISymbol Symbol);
 	
-		public virtual extern string Name { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		public virtual extern string Name
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
 		#endregion
 	
 		#region IExtension Members

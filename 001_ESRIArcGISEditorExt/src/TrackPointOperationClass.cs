@@ -20,11 +20,24 @@ namespace ESRI.ArcGIS.EditorExt
 		/// <summary>
 		/// Text the undo and redo menu entries display for this operation.
 		/// </summary>
-		public virtual extern string MenuString { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+		public virtual extern string MenuString
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.BStr)]
+			get;
+		}
 	
-		public virtual extern bool CanUndo { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		public virtual extern bool CanUndo
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			get;
+		}
 	
-		public virtual extern bool CanRedo { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+		public virtual extern bool CanRedo
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			get;
+		}
 	
 		/// <summary>
 		/// Do applies the point, Undo reverts it and Redo reapplies it; check CanUndo and CanRedo

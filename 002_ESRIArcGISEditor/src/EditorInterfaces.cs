@@ -66,7 +66,7 @@ namespace ESRI.ArcGIS.Editor
 	{
 	}
 
-	[ComImport, Guid("621080CF-C7B2-5CCA-8B00-529178E3A99B"), CoClass(typeof(FeatureInspectorClass))]
+	[ComImport, Guid("D636FE9E-9D6C-5AB0-BCF0-225631F15C18"), CoClass(typeof(FeatureInspectorClass))]
 	public interface FeatureInspector : IObjectInspector, ISelectionEvents_Event
 	{
 	}

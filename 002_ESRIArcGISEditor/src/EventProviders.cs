@@ -3,6 +3,7 @@ namespace ESRI.ArcGIS.Editor
 	using System;
 	using System.Collections;
 	using System.Runtime.InteropServices;
+	using System.Threading;
 
 	/// <summary>
 	/// The finalisation of the partial providers: it unadvises every sink helper still advised
@@ -57,8 +58,15 @@ namespace ESRI.ArcGIS.Editor
 	{
 		~IAttributeWindowEvents_EventProvider()
 		{
-			lock (this)
+			Monitor.Enter(this);
+			try
+			{
 				ProviderFinalization.Release(ref m_ConnectionPoint, ref m_aEventSinkHelpers, helper => ((IAttributeWindowEvents_SinkHelper)helper).m_dwCookie);
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
 		}
 	}
 
@@ -66,8 +74,15 @@ namespace ESRI.ArcGIS.Editor
 	{
 		~IEditToolEvents_EventProvider()
 		{
-			lock (this)
+			Monitor.Enter(this);
+			try
+			{
 				ProviderFinalization.Release(ref m_ConnectionPoint, ref m_aEventSinkHelpers, helper => ((IEditToolEvents_SinkHelper)helper).m_dwCookie);
+			}
+			finally
+			{
+				Monitor.Exit(this);
+			}
 		}
 	}
 }
