@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// Job 9: the event providers of the two interop libraries advise, forward and unadvise on
+	/// The event providers of the two interop libraries advise, forward and unadvise on
 	/// the connection point of their source interface.
 	/// </summary>
 	public class EventProviderTests

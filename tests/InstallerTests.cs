@@ -10,8 +10,8 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// Job 8: the installer, run as installutil runs it, registers the command for COM and
-	/// unregisters it.
+	/// Installing the plug-in: the installer, run as installutil runs it, registers the command
+	/// for COM and unregisters it.
 	/// </summary>
 	public class InstallerTests
 	{

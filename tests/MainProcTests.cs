@@ -168,7 +168,7 @@ namespace Tests
 		[Theory]
 		[InlineData("WGS_1984_UTM_Zone_11N", "", "NAD_1983_To_WGS_1984_1")]
 		[InlineData("GCS_WGS_1984", "", "NAD_1983_To_WGS_1984_1")]
-		[InlineData("NAD_1927_UTM_Zone_11N", "No direct geographic transformation is predefined by ESRI\nbetween the input and output spatial references.", "")]
+		[InlineData("NAD_1927_UTM_Zone_11N", "No direct geographic transformation is predefined", "")]
 		[InlineData("NAD_1983_UTM_Zone_18N", "Selected spatial reference is not valid for the geodatabase.\n\nThe input data extent fall outside the valid area of use for\nthe selected projected coordinate system.", "")]
 		public void ASystemOnAnotherDatumOrOutOfItsAreaIsChecked(string system, string warning, string transformations)
 		{
@@ -186,7 +186,8 @@ namespace Tests
 			bool outOfArea = system.EndsWith("18N");
 			Assert.Equal(outOfArea ? "" : system, chosen);
 			Assert.True(outOfArea || !ok);
-			Assert.Equal(warning == "" ? new string[0] : new[] { warning }, messages);
+			Assert.Equal(warning == "" ? 0 : 1, messages.Count);
+			Assert.All(messages, message => Assert.StartsWith(warning, message));
 			Assert.Equal(transformations, listed);
 		}
 

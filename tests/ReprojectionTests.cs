@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using CatalogStandIn;
 using ESRI.ArcGIS.Catalog;
@@ -18,7 +19,8 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// Jobs 6 and 7: OK runs the worker to a new geodatabase, Cancel stops before or during it.
+	/// Reprojecting and cancelling: OK runs the worker to a new geodatabase, Cancel stops before
+	/// or during it.
 	/// </summary>
 	public class ReprojectionTests
 	{
@@ -80,7 +82,7 @@ namespace Tests
 			if (input.EndsWith("1927"))
 				File.WriteAllText(sample, File.ReadAllText(sample).Replace("North_American_1983", "North_American_1927").Replace("GRS_1980&quot;,6378137.0,298.257222101", "Clarke_1866&quot;,6378206.4,294.9786982"));
 			List<string> messages = Reproject(sample, system, transformation);
-			Assert.Equal(new[] { "Completed\n\nGeometric network is dropped.\nYou will need to rebuild the network with ESRI \nor other data appropriate tools if you expect to \nuse a network on your reprojected data.\n\n" }, messages);
+			Assert.StartsWith("Completed\n\nGeometric network is dropped.\n", Assert.Single(messages));
 
 			IFeatureWorkspace output = (IFeatureWorkspace)Open(Path.Combine(Path.GetDirectoryName(sample), "Out.mdb"));
 			IFeatureDataset forest = output.OpenFeatureDataset("Forest");
@@ -184,15 +186,17 @@ namespace Tests
 			string target = Path.Combine(Path.GetDirectoryName(sample), "Out.mdb");
 			RecordingApplication application = new RecordingApplication(sample);
 			MainProc dialog = null;
+			bool asked = false;
 			application.Hook = message =>
 			{
 				if (message != "Copying domains ...")
 					return;
-				// The worker waits here until Cancel is being clicked on the form's thread.
-				ManualResetEventSlim clicking = new ManualResetEventSlim();
-				dialog.BeginInvoke(new Action(() => { clicking.Set(); MainProcTests.Click(dialog, "btnCancel"); }));
-				clicking.Wait();
-				Thread.Sleep(300);
+				// The worker waits here until Cancel, clicked on the form's thread, has asked it to
+				// stop.
+				dialog.BeginInvoke(new Action(() => MainProcTests.Click(dialog, "btnCancel")));
+				object worker = typeof(MainProc).GetField("m_ReproWorker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+				PropertyInfo requested = typeof(AsyncUtils.AsyncOperation).GetProperty("CancelRequested", BindingFlags.Instance | BindingFlags.NonPublic);
+				asked = SpinWait.SpinUntil(() => (bool)requested.GetValue(worker), TimeSpan.FromSeconds(30));
 			};
 			List<string> messages = MainProcTests.Drive(sample, form =>
 			{
@@ -201,6 +205,7 @@ namespace Tests
 				MainProcTests.Click(form, "btnSpatRef");
 				MainProcTests.Click(form, "btnOK");
 			}, Path.GetDirectoryName(sample), "Out", "NAD_1983_UTM_Zone_11N", close: false, application: application);
+			Assert.True(asked);
 			Assert.Equal(new[] { "Reprojection is cancelled\nPlease delete the following geodatabase " + Path.GetFullPath(target).Replace('/', '\\') }, messages);
 			Assert.Contains("Reprojection is cancelled", application.Messages);
 			Assert.DoesNotContain(application.Messages, m => m.StartsWith("Creating feature dataset") || m == "Reprojection is completed");

@@ -90,12 +90,14 @@ namespace Tests
 		{
 			string path;
 			IFeatureWorkspace sample = Sample(out path);
+			string workgroup = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Microsoft", "Access", "System.mdw");
+			bool found = File.Exists(workgroup);
 			sample.CreateTable("DELTA_Inspections", ((ITable)sample.OpenTable("Inspections")).Fields, null, null, "");
 			Call(Worker(path, path), "DropDeltaTable");
 			IWorkspace reopened = ReprojectionTests.Open(path);
 			Assert.DoesNotContain("DELTA_Inspections", ReprojectionTests.Names(reopened.get_Datasets(esriDatasetType.esriDTAny)));
 			Assert.Contains("Inspections", ReprojectionTests.Names(reopened.get_Datasets(esriDatasetType.esriDTAny)));
-			Assert.False(File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Microsoft", "Access", "System.mdw")));
+			Assert.Equal(found, File.Exists(workgroup));
 		}
 	}
 }

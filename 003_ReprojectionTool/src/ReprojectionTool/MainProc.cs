@@ -720,8 +720,8 @@ namespace ReprojectionTool
 				}
 				else
 				{
-					// This branch runs only when ValidateInput fails. m_ReproWorker is null there
-					// unless a worker has started, and OK is disabled while one runs.
+					// This branch runs only when ValidateInput fails: a worker is stopped only if
+					// one has been made.
 					this.Cursor = Cursors.WaitCursor;
 					if(m_ReproWorker != null) m_ReproWorker.CancelAndWait();
 					this.Cursor = Cursors.Default;//return default
