@@ -56,16 +56,16 @@ namespace Tests
 		{
 			Assembly editor = typeof(ESRI.ArcGIS.Editor.IEditEvents).Assembly;
 			Assembly editorExt = typeof(ESRI.ArcGIS.EditorExt.ITopologyExtensionEvents).Assembly;
-			// provider, its source interface, an event, whether Dispose unadvises
-			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.IAttributeWindowEvents_EventProvider"), typeof(ESRI.ArcGIS.Editor.IAttributeWindowEvents), "OnActivate", true };
-			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.IEditToolEvents_EventProvider"), typeof(ESRI.ArcGIS.Editor.IEditToolEvents), "OnMove", true };
-			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.IEditEvents_EventProvider"), typeof(ESRI.ArcGIS.Editor.IEditEvents), "OnUndo", false };
-			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.IEditEvents2_EventProvider"), typeof(ESRI.ArcGIS.Editor.IEditEvents2), "OnSaveEdits", true };
-			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.IEditEvents3_EventProvider"), typeof(ESRI.ArcGIS.Editor.IEditEvents3), "BeforeDrawSketch", true };
-			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.ITraverseWindowEvents_EventProvider"), typeof(ESRI.ArcGIS.Editor.ITraverseWindowEvents), "OnSetFocusToMeasure", false };
-			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.ISelectionEvents_EventProvider"), typeof(ESRI.ArcGIS.Carto.ISelectionEvents), "SelectionChanged", true };
-			yield return new object[] { editorExt.GetType("ESRI.ArcGIS.EditorExt.IControlPointContainerEvents_EventProvider"), typeof(ESRI.ArcGIS.EditorExt.IControlPointContainerEvents), "ControlPointAdded", true };
-			yield return new object[] { editorExt.GetType("ESRI.ArcGIS.EditorExt.ITopologyExtensionEvents_EventProvider"), typeof(ESRI.ArcGIS.EditorExt.ITopologyExtensionEvents), "OnValidate", true };
+			// provider, its source interface, an event
+			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.IAttributeWindowEvents_EventProvider"), typeof(ESRI.ArcGIS.Editor.IAttributeWindowEvents), "OnActivate" };
+			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.IEditToolEvents_EventProvider"), typeof(ESRI.ArcGIS.Editor.IEditToolEvents), "OnMove" };
+			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.IEditEvents_EventProvider"), typeof(ESRI.ArcGIS.Editor.IEditEvents), "OnUndo" };
+			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.IEditEvents2_EventProvider"), typeof(ESRI.ArcGIS.Editor.IEditEvents2), "OnSaveEdits" };
+			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.IEditEvents3_EventProvider"), typeof(ESRI.ArcGIS.Editor.IEditEvents3), "BeforeDrawSketch" };
+			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.ITraverseWindowEvents_EventProvider"), typeof(ESRI.ArcGIS.Editor.ITraverseWindowEvents), "OnSetFocusToMeasure" };
+			yield return new object[] { editor.GetType("ESRI.ArcGIS.Editor.ISelectionEvents_EventProvider"), typeof(ESRI.ArcGIS.Carto.ISelectionEvents), "SelectionChanged" };
+			yield return new object[] { editorExt.GetType("ESRI.ArcGIS.EditorExt.IControlPointContainerEvents_EventProvider"), typeof(ESRI.ArcGIS.EditorExt.IControlPointContainerEvents), "ControlPointAdded" };
+			yield return new object[] { editorExt.GetType("ESRI.ArcGIS.EditorExt.ITopologyExtensionEvents_EventProvider"), typeof(ESRI.ArcGIS.EditorExt.ITopologyExtensionEvents), "OnValidate" };
 		}
 
 		static Delegate Handler(Type delegateType, Recorder recorder)
@@ -87,7 +87,7 @@ namespace Tests
 
 		[Theory]
 		[MemberData(nameof(Providers))]
-		public void ProviderAdvisesForwardsAndUnadvises(Type providerType, Type sourceType, string eventName, bool disposeUnadvises)
+		public void ProviderAdvisesForwardsAndUnadvises(Type providerType, Type sourceType, string eventName)
 		{
 			MethodInfo add = providerType.GetMethod("add_" + eventName);
 			MethodInfo remove = providerType.GetMethod("remove_" + eventName);
@@ -99,6 +99,9 @@ namespace Tests
 
 			Recorder first = new Recorder(), second = new Recorder();
 			Delegate firstHandler = Handler(delegateType, first), secondHandler = Handler(delegateType, second);
+			// Removing a handler that was never added changes nothing.
+			remove.Invoke(provider, new object[] { firstHandler });
+			Assert.Empty(container.Asked);
 			add.Invoke(provider, new object[] { firstHandler });
 			add.Invoke(provider, new object[] { secondHandler });
 
@@ -125,9 +128,14 @@ namespace Tests
 			add.Invoke(provider, new object[] { firstHandler });
 			Assert.Equal(2, container.Asked.Count);
 
+			// Removing a handler that isn't advised keeps the one that is.
+			remove.Invoke(provider, new object[] { secondHandler });
+			Assert.Empty(container.Points[1].Unadvised);
+
+			// Dispose unadvises what is left and releases the point.
 			((IDisposable)provider).Dispose();
-			Assert.Equal(disposeUnadvises ? new[] { 1 } : new int[0], container.Points[1].Unadvised);
-			Assert.Equal(disposeUnadvises ? -1 : 0, Marshal.ReleaseComObject(container.Points[1]));
+			Assert.Equal(new[] { 1 }, container.Points[1].Unadvised);
+			Assert.Equal(-1, Marshal.ReleaseComObject(container.Points[1]));
 		}
 	}
 }

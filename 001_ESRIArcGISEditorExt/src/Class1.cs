@@ -113,7 +113,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  {
 			  // The count is taken before removal. When it is 1, the helper being removed was the
 			  // last one.
-			  Int32 count = m_aEventSinkHelpers.Count ;
+			  Int32 count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count ;
 			  for ( Int32 index = 0;index < count;index++ )
 			  {
 				  IControlPointContainerEvents_SinkHelper helper = (IControlPointContainerEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -169,7 +169,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  Monitor.Enter(this);
 		  try
 		  {
-			  Int32 count = m_aEventSinkHelpers.Count ;
+			  Int32 count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count ;
 			  for ( Int32 index = 0;index < count;index++ )
 			  {
 				  IControlPointContainerEvents_SinkHelper helper = (IControlPointContainerEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -313,7 +313,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  Monitor.Enter(this);
 		  try
 		  {
-			  Int32 count = m_aEventSinkHelpers.Count ;
+			  Int32 count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count ;
 			  for ( Int32 index = 0;index < count;index++ )
 			  {
 				  ITopologyExtensionEvents_SinkHelper helper = (ITopologyExtensionEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -363,7 +363,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  Monitor.Enter(this);
 		  try
 		  {
-			  Int32 count = m_aEventSinkHelpers.Count ;
+			  Int32 count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count ;
 			  for ( Int32 index = 0;index < count;index++ )
 			  {
 				  ITopologyExtensionEvents_SinkHelper helper = (ITopologyExtensionEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -411,7 +411,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  Monitor.Enter(this);
 		  try
 		  {
-			  Int32 count = m_aEventSinkHelpers.Count ;
+			  Int32 count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count ;
 			  for ( Int32 index = 0;index < count;index++ )
 			  {
 				  ITopologyExtensionEvents_SinkHelper helper = (ITopologyExtensionEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -459,7 +459,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  Monitor.Enter(this);
 		  try
 		  {
-			  Int32 count = m_aEventSinkHelpers.Count ;
+			  Int32 count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count ;
 			  for ( Int32 index = 0;index < count;index++ )
 			  {
 				  ITopologyExtensionEvents_SinkHelper helper = (ITopologyExtensionEvents_SinkHelper) m_aEventSinkHelpers[index];
@@ -507,7 +507,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  Monitor.Enter(this);
 		  try
 		  {
-			  Int32 count = m_aEventSinkHelpers.Count ;
+			  Int32 count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count ;
 			  for ( Int32 index = 0;index < count;index++ )
 			  {
 				  ITopologyExtensionEvents_SinkHelper helper = (ITopologyExtensionEvents_SinkHelper) m_aEventSinkHelpers[index];

@@ -215,7 +215,7 @@ namespace ESRI.ArcGIS.EditorExt
         void DefineFromControlPoints(bool NaturalNeighbor, [In] ref IPoint[] fromPoints, [In] ref IPoint[] toPoints, [In] [MarshalAs(UnmanagedType.Interface)] IEnumGeometry identityLinks, [In] [MarshalAs(UnmanagedType.Interface)] IEnvelope extent);
         [MethodImpl(MethodImplOptions.InternalCall)]
         [TypeLibFunc(1)]
-        void DefineFromControlPointsEx(bool NaturalNeighbor, [In] ref WKSPointZ[] fromPoints, [In] ref IPoint[] toPoints, [In] [MarshalAs(UnmanagedType.Interface)] IEnumGeometry identityLinks, [In] [MarshalAs(UnmanagedType.Interface)] IEnvelope extent);
+        void DefineFromControlPointsEx(bool NaturalNeighbor, [In] ref WKSPointZ[] fromPoints, [In] ref WKSPointZ[] toPoints, [In] [MarshalAs(UnmanagedType.Interface)] IEnumGeometry identityLinks, [In] [MarshalAs(UnmanagedType.Interface)] IEnvelope extent);
     }
 
     [ComImport]

@@ -43,11 +43,11 @@ namespace ESRI.ArcGIS.EditorExt
         public virtual extern void DefineFromControlPoints(bool NaturalNeighbor, [In] ref IPoint[] fromPoints, [In] ref IPoint[] toPoints, [In, MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Geometry.IEnumGeometry identityLinks, [In, MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Geometry.IEnvelope extent);
         /// <summary>
         /// The FRestricted flag hides this overload from type-library browsers. It takes WKSPointZ
-        /// structs for the source points instead of IPoint objects.
+        /// structs for the source and target points instead of IPoint objects.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
-        public virtual extern void DefineFromControlPointsEx(bool NaturalNeighbor, [In] ref ESRI.ArcGIS.esriSystem.WKSPointZ[] fromPoints, [In] ref IPoint[] toPoints, [In, MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Geometry.IEnumGeometry identityLinks, [In, MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Geometry.IEnvelope extent);
+        public virtual extern void DefineFromControlPointsEx(bool NaturalNeighbor, [In] ref ESRI.ArcGIS.esriSystem.WKSPointZ[] fromPoints, [In] ref ESRI.ArcGIS.esriSystem.WKSPointZ[] toPoints, [In, MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Geometry.IEnumGeometry identityLinks, [In, MarshalAs(UnmanagedType.Interface)] ESRI.ArcGIS.Geometry.IEnvelope extent);
         /// <summary>
         /// cMeasures is the element count. inMeasures and outMeasures must each be the first
         /// element of a pinned or contiguous buffer with at least cMeasures values. Passing a lone

@@ -207,7 +207,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					int eventSinkCount = m_aEventSinkHelpers.Count;
+					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					// If no helper holds this handler, the loop ends with nothing changed and the
 					// connection point stays advised.
 					for(int index = 0;index < eventSinkCount;++index)
@@ -262,7 +262,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					int eventSinkCount = m_aEventSinkHelpers.Count;
+					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
 						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
@@ -307,7 +307,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					int eventSinkCount = m_aEventSinkHelpers.Count;
+					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
 						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
@@ -352,7 +352,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					int eventSinkCount = m_aEventSinkHelpers.Count;
+					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
 						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
@@ -397,7 +397,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					int eventSinkCount = m_aEventSinkHelpers.Count;
+					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
 						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
@@ -442,7 +442,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					int eventSinkCount = m_aEventSinkHelpers.Count;
+					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
 						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
@@ -487,7 +487,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					int eventSinkCount = m_aEventSinkHelpers.Count;
+					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
 						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
@@ -532,7 +532,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					int eventSinkCount = m_aEventSinkHelpers.Count;
+					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
 						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
@@ -577,7 +577,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					int eventSinkCount = m_aEventSinkHelpers.Count;
+					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
 						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
@@ -623,7 +623,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					int eventSinkCount = m_aEventSinkHelpers.Count;
+					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
 						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
@@ -668,7 +668,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					int eventSinkCount = m_aEventSinkHelpers.Count;
+					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
 						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
@@ -713,7 +713,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					int eventSinkCount = m_aEventSinkHelpers.Count;
+					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
 						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
@@ -742,11 +742,15 @@ namespace ESRI.ArcGIS.Editor
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.UCOMIConnectionPointContainer)instance;
 		}
 		/// <summary>
-		/// This only suppresses finalization. Sinks are unadvised and the connection point released
-		/// only through the remove accessors.
+		/// Unadvises every sink still advised and releases the connection point, then suppresses
+		/// finalization.
 		/// </summary>
 		public void Dispose()
 		{
+			lock(this)
+			{
+				ProviderFinalization.Release(ref m_ConnectionPoint, ref m_aEventSinkHelpers, helper => ((ITraverseWindowEvents_SinkHelper)helper).m_dwCookie);
+			}
 			System.GC.SuppressFinalize(this);
 		}
 	}

@@ -64,7 +64,7 @@ namespace ESRI.ArcGIS.Editor
 		/// a string variable.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		void Name([In, MarshalAs(UnmanagedType.BStr)] ref string pName);
+		void Name([In, Out, MarshalAs(UnmanagedType.BStr)] ref string pName);
 
 		/// <summary>
 		/// FieldMap is write-only in this declaration; to read a map back, use FindFieldMap with

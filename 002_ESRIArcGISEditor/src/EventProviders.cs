@@ -6,8 +6,9 @@ namespace ESRI.ArcGIS.Editor
 	using System.Threading;
 
 	/// <summary>
-	/// The finalisation of the partial providers: it unadvises every sink helper still advised
-	/// and releases the connection point, so a later add starts again from Init.
+	/// The finalisation of the partial providers, and the Dispose of the other two: it unadvises
+	/// every sink helper still advised and releases the connection point, so a later add starts
+	/// again from Init.
 	/// </summary>
 	internal static class ProviderFinalization
 	{

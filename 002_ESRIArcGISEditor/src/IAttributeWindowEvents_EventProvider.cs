@@ -70,7 +70,7 @@ namespace ESRI.ArcGIS.Editor
 				{
 					// The count is taken before RemoveAt. When it is 1, that removal has emptied
 					// the list.
-					int count = m_aEventSinkHelpers.Count;
+					int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int i= 0; i < count; i++)
 					{
 						IAttributeWindowEvents_SinkHelper sinkHelper = (IAttributeWindowEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -129,7 +129,7 @@ namespace ESRI.ArcGIS.Editor
 				Monitor.Enter(this);
 				try
 				{
-					int count = m_aEventSinkHelpers.Count;
+					int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int i= 0; i < count; i++)
 					{
 						IAttributeWindowEvents_SinkHelper sinkHelper = (IAttributeWindowEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -182,7 +182,7 @@ namespace ESRI.ArcGIS.Editor
 				Monitor.Enter(this);
 				try
 				{
-					int count = m_aEventSinkHelpers.Count;
+					int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int i= 0; i < count; i++)
 					{
 						IAttributeWindowEvents_SinkHelper sinkHelper = (IAttributeWindowEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -235,7 +235,7 @@ namespace ESRI.ArcGIS.Editor
 				Monitor.Enter(this);
 				try
 				{
-					int count = m_aEventSinkHelpers.Count;
+					int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int i= 0; i < count; i++)
 					{
 						IAttributeWindowEvents_SinkHelper sinkHelper = (IAttributeWindowEvents_SinkHelper) m_aEventSinkHelpers[i];

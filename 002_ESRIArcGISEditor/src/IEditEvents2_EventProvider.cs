@@ -73,7 +73,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				// The count is read before RemoveAt. The loop breaks right after the single
 				// removal, so the stale bound is never used again.
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				if (0 < count)
 				{
 					int index = 0;
@@ -132,7 +132,7 @@ namespace ESRI.ArcGIS.Editor
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				if (0 < count)
 				{
 					int index = 0;
@@ -179,7 +179,7 @@ namespace ESRI.ArcGIS.Editor
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				if (0 < count)
 				{
 					int index = 0;
@@ -226,7 +226,7 @@ namespace ESRI.ArcGIS.Editor
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				if (0 < count)
 				{
 					int index = 0;
@@ -273,7 +273,7 @@ namespace ESRI.ArcGIS.Editor
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				if (0 < count)
 				{
 					int index = 0;
@@ -323,7 +323,7 @@ namespace ESRI.ArcGIS.Editor
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				if (0 < count)
 				{
 					int index = 0;
@@ -370,7 +370,7 @@ namespace ESRI.ArcGIS.Editor
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				if (0 < count)
 				{
 					int index = 0;
@@ -417,7 +417,7 @@ namespace ESRI.ArcGIS.Editor
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				if (0 < count)
 				{
 					int index = 0;
@@ -464,7 +464,7 @@ namespace ESRI.ArcGIS.Editor
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				if (0 < count)
 				{
 					int index = 0;
@@ -511,7 +511,7 @@ namespace ESRI.ArcGIS.Editor
 		{
 			lock (this)
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				if (0 < count)
 				{
 					int index = 0;

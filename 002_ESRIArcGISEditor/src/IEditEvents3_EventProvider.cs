@@ -52,7 +52,7 @@ namespace ESRI.ArcGIS.Editor
 			{
 				// The count is read before removal. Only the first matching helper is removed, and
 				// no match changes nothing.
-				int count = m_aEventSinkHelpers.Count;
+				int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				if (0 < count)
 				{
 					int index = 0;

@@ -217,7 +217,7 @@ namespace ESRI.ArcGIS.Editor
 						  {
 							// Despite its name, this holds the helper count taken before anything
 							// is removed. The check below uses it as the before-count.
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -239,8 +239,9 @@ namespace ESRI.ArcGIS.Editor
 							// Compares the count taken before removal. Example: with 3 helpers the
 							// count is 3, one is removed, 2 remain, and the connection point is
 							// kept. With 1 helper the count is 1, it is removed, and the
-							// connection point is released.
-							if( dwCookie == 1 )  // back to zero now
+							// connection point is released. A handler that matched nothing leaves
+							// the one helper advised, and the point with it.
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  // After release, the next add finds m_ConnectionPoint null and runs
 							  // Init again, which finds the connection point afresh through the
@@ -279,7 +280,7 @@ namespace ESRI.ArcGIS.Editor
 						{
 						  lock( this )
 						  {
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -292,7 +293,7 @@ namespace ESRI.ArcGIS.Editor
 								break;
 							  }
 							}
-							if( dwCookie == 1 )  // back to zero now
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  System.Runtime.InteropServices.Marshal.ReleaseComObject( m_ConnectionPoint );
 							  m_ConnectionPoint   = null;
@@ -318,7 +319,7 @@ namespace ESRI.ArcGIS.Editor
 						{
 						  lock( this )
 						  {
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -331,7 +332,7 @@ namespace ESRI.ArcGIS.Editor
 								break;
 							  }
 							}
-							if( dwCookie == 1 )  // back to zero now
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  System.Runtime.InteropServices.Marshal.ReleaseComObject( m_ConnectionPoint );
 							  m_ConnectionPoint   = null;
@@ -357,7 +358,7 @@ namespace ESRI.ArcGIS.Editor
 						{
 						  lock( this )
 						  {
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -370,7 +371,7 @@ namespace ESRI.ArcGIS.Editor
 								break;
 							  }
 							}
-							if( dwCookie == 1 )  // back to zero now
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  System.Runtime.InteropServices.Marshal.ReleaseComObject( m_ConnectionPoint );
 							  m_ConnectionPoint   = null;
@@ -396,7 +397,7 @@ namespace ESRI.ArcGIS.Editor
 						{
 						  lock( this )
 						  {
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -409,7 +410,7 @@ namespace ESRI.ArcGIS.Editor
 								break;
 							  }
 							}
-							if( dwCookie == 1 )  // back to zero now
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  System.Runtime.InteropServices.Marshal.ReleaseComObject( m_ConnectionPoint );
 							  m_ConnectionPoint   = null;
@@ -435,7 +436,7 @@ namespace ESRI.ArcGIS.Editor
 						{
 						  lock( this )
 						  {
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -448,7 +449,7 @@ namespace ESRI.ArcGIS.Editor
 								break;
 							  }
 							}
-							if( dwCookie == 1 )  // back to zero now
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  System.Runtime.InteropServices.Marshal.ReleaseComObject( m_ConnectionPoint );
 							  m_ConnectionPoint   = null;
@@ -478,7 +479,7 @@ namespace ESRI.ArcGIS.Editor
 						{
 						  lock( this )
 						  {
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -491,7 +492,7 @@ namespace ESRI.ArcGIS.Editor
 								break;
 							  }
 							}
-							if( dwCookie == 1 )  // back to zero now
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  System.Runtime.InteropServices.Marshal.ReleaseComObject( m_ConnectionPoint );
 							  m_ConnectionPoint   = null;
@@ -517,7 +518,7 @@ namespace ESRI.ArcGIS.Editor
 						{
 						  lock( this )
 						  {
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -530,7 +531,7 @@ namespace ESRI.ArcGIS.Editor
 								break;
 							  }
 							}
-							if( dwCookie == 1 )  // back to zero now
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  System.Runtime.InteropServices.Marshal.ReleaseComObject( m_ConnectionPoint );
 							  m_ConnectionPoint   = null;
@@ -560,7 +561,7 @@ namespace ESRI.ArcGIS.Editor
 						{
 						  lock( this )
 						  {
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -573,7 +574,7 @@ namespace ESRI.ArcGIS.Editor
 								break;
 							  }
 							}
-							if( dwCookie == 1 )  // back to zero now
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  System.Runtime.InteropServices.Marshal.ReleaseComObject( m_ConnectionPoint );
 							  m_ConnectionPoint   = null;
@@ -599,7 +600,7 @@ namespace ESRI.ArcGIS.Editor
 						{
 						  lock( this )
 						  {
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -612,7 +613,7 @@ namespace ESRI.ArcGIS.Editor
 								break;
 							  }
 							}
-							if( dwCookie == 1 )  // back to zero now
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  System.Runtime.InteropServices.Marshal.ReleaseComObject( m_ConnectionPoint );
 							  m_ConnectionPoint   = null;
@@ -638,7 +639,7 @@ namespace ESRI.ArcGIS.Editor
 						{
 						  lock( this )
 						  {
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -651,7 +652,7 @@ namespace ESRI.ArcGIS.Editor
 								break;
 							  }
 							}
-							if( dwCookie == 1 )  // back to zero now
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  System.Runtime.InteropServices.Marshal.ReleaseComObject( m_ConnectionPoint );
 							  m_ConnectionPoint   = null;
@@ -677,7 +678,7 @@ namespace ESRI.ArcGIS.Editor
 						{
 						  lock( this )
 						  {
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -690,7 +691,7 @@ namespace ESRI.ArcGIS.Editor
 								break;
 							  }
 							}
-							if( dwCookie == 1 )  // back to zero now
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  System.Runtime.InteropServices.Marshal.ReleaseComObject( m_ConnectionPoint );
 							  m_ConnectionPoint   = null;
@@ -716,7 +717,7 @@ namespace ESRI.ArcGIS.Editor
 						{
 						  lock( this )
 						  {
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -729,7 +730,7 @@ namespace ESRI.ArcGIS.Editor
 								break;
 							  }
 							}
-							if( dwCookie == 1 )  // back to zero now
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  System.Runtime.InteropServices.Marshal.ReleaseComObject( m_ConnectionPoint );
 							  m_ConnectionPoint   = null;
@@ -755,7 +756,7 @@ namespace ESRI.ArcGIS.Editor
 						{
 						  lock( this )
 						  {
-							Int32 dwCookie = m_aEventSinkHelpers.Count;
+							Int32 dwCookie = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 							for( int i = 0; i < dwCookie; ++i )
 							{
 							  IEditEvents_SinkHelper sinkHelper = 
@@ -768,7 +769,7 @@ namespace ESRI.ArcGIS.Editor
 								break;
 							  }
 							}
-							if( dwCookie == 1 )  // back to zero now
+							if( dwCookie == 1 && m_aEventSinkHelpers.Count == 0 )  // back to zero now
 							{
 							  System.Runtime.InteropServices.Marshal.ReleaseComObject( m_ConnectionPoint );
 							  m_ConnectionPoint   = null;
@@ -789,11 +790,13 @@ namespace ESRI.ArcGIS.Editor
 		#region IDisposable Members
 
 		/// <summary>
-		/// Only suppresses finalization. Advised helpers stay connected until each handler is
-		/// removed through its remove method.
+		/// Unadvises every helper still advised and releases the connection point, then
+		/// suppresses finalization.
 		/// </summary>
 		public void Dispose()
 		{
+			lock( this )
+			  ProviderFinalization.Release( ref m_ConnectionPoint, ref m_aEventSinkHelpers, helper => ((IEditEvents_SinkHelper) helper).m_dwCookie );
 			GC.SuppressFinalize( this );
 		}
 

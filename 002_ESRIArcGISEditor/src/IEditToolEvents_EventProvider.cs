@@ -62,7 +62,7 @@ namespace ESRI.ArcGIS.Editor
 				{
 					// When the count is 1, this removal empties the list, and the connection point
 					// is then released.
-					int count = m_aEventSinkHelpers.Count;
+					int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int i= 0; i < count; i++)
 					{
 						IEditToolEvents_SinkHelper sinkHelper = (IEditToolEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -117,7 +117,7 @@ namespace ESRI.ArcGIS.Editor
 				Monitor.Enter(this);
 				try
 				{
-					int count = m_aEventSinkHelpers.Count;
+					int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int i= 0; i < count; i++)
 					{
 						IEditToolEvents_SinkHelper sinkHelper = (IEditToolEvents_SinkHelper) m_aEventSinkHelpers[i];
@@ -170,7 +170,7 @@ namespace ESRI.ArcGIS.Editor
 				Monitor.Enter(this);
 				try
 				{
-					int count = m_aEventSinkHelpers.Count;
+					int count = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int i= 0; i < count; i++)
 					{
 						IEditToolEvents_SinkHelper sinkHelper = (IEditToolEvents_SinkHelper) m_aEventSinkHelpers[i];
