@@ -52,8 +52,9 @@ namespace Tests
 		internal static List<string> Drive(string geodatabase, Action<MainProc> script, string outputFolder, string outputName, string coordinateSystem, string import = "", bool close = true, object application = null)
 		{
 			List<string> messages = new List<string>();
-			// Names for the save dialog in turn; an empty one cancels it.
+			// Names for the save dialog in turn; an empty one cancels it. Systems likewise.
 			Queue<string> names = new Queue<string>(outputName.Split(';'));
+			Queue<string> chosenSystems = new Queue<string>((coordinateSystem ?? "").Split(';'));
 			Click(application ?? new CatalogApplication(geodatabase),
 				form =>
 				{
@@ -87,7 +88,7 @@ namespace Tests
 					if (form.Text != "Spatial Reference Properties")
 						return false;
 					ListBox systems = Ui.Find<ListBox>(form, "Systems");
-					systems.SelectedIndex = systems.Items.IndexOf(coordinateSystem);
+					systems.SelectedIndex = systems.Items.IndexOf(chosenSystems.Count > 1 ? chosenSystems.Dequeue() : chosenSystems.Peek());
 					Ui.Find<TextBox>(form, "Import").Text = import;
 					Ui.Find<Button>(form, coordinateSystem == null ? "Cancel" : "OK").PerformClick();
 					return true;
@@ -169,7 +170,7 @@ namespace Tests
 		[InlineData("WGS_1984_UTM_Zone_11N", "", "NAD_1983_To_WGS_1984_1")]
 		[InlineData("GCS_WGS_1984", "", "NAD_1983_To_WGS_1984_1")]
 		[InlineData("NAD_1927_UTM_Zone_11N", "No direct geographic transformation is predefined", "")]
-		[InlineData("NAD_1983_UTM_Zone_18N", "Selected spatial reference is not valid for the geodatabase.\n\nThe input data extent fall outside the valid area of use for\nthe selected projected coordinate system.", "")]
+		[InlineData("NAD_1983_UTM_Zone_11N;NAD_1983_UTM_Zone_18N", "Selected spatial reference is not valid for the geodatabase.\n\nThe input data extent fall outside the valid area of use for\nthe selected projected coordinate system.", "")]
 		public void ASystemOnAnotherDatumOrOutOfItsAreaIsChecked(string system, string warning, string transformations)
 		{
 			string sample = CopySample();
@@ -178,14 +179,15 @@ namespace Tests
 			List<string> messages = Drive(sample, form =>
 			{
 				Click(form, "btnTarget");
-				Click(form, "btnSpatRef");
+				foreach (string one in system.Split(';'))
+					Click(form, "btnSpatRef");
 				ok = Ui.Find<Button>(form, "btnOK").Enabled;
 				chosen = Ui.Find<TextBox>(form, "txtSpatRef").Text;
 				listed = string.Join(",", Ui.Find<ComboBox>(form, "cmbGeoTransformation").Items.Cast<string>());
 			}, Path.GetDirectoryName(sample), "Out", system);
 			bool outOfArea = system.EndsWith("18N");
 			Assert.Equal(outOfArea ? "" : system, chosen);
-			Assert.True(outOfArea || !ok);
+			Assert.False(ok);
 			Assert.Equal(warning == "" ? 0 : 1, messages.Count);
 			Assert.All(messages, message => Assert.StartsWith(warning, message));
 			Assert.Equal(transformations, listed);
@@ -218,6 +220,16 @@ namespace Tests
 			List<string> messages = Drive(sample, form =>
 			{
 				Click(form, "btnTarget");
+				// A domain set in Options for one system is not kept for the next.
+				Click(form, "btnSpatRef");
+				using (Ui.Answer(options =>
+				{
+					if (!(options is frmSpatialDomain))
+						return false;
+					Ui.Find<Button>(options, "btnOK").PerformClick();
+					return true;
+				}))
+					Click(form, "btnSpatialDomain");
 				Click(form, "btnSpatRef");
 				using (Ui.Answer(options =>
 				{
@@ -244,7 +256,7 @@ namespace Tests
 				}))
 					Click(form, "btnSpatialDomain");
 				ok = Ui.Find<Button>(form, "btnOK").Enabled;
-			}, Path.GetDirectoryName(sample), "Out", "NAD_1983_UTM_Zone_11N");
+			}, Path.GetDirectoryName(sample), "Out", "GCS_North_American_1983;NAD_1983_UTM_Zone_11N");
 			Assert.Empty(messages);
 			// The data lies from about 532 km east, 4817 km north; the domain starts a tenth of
 			// its size below and left of it.

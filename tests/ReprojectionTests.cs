@@ -133,25 +133,16 @@ namespace Tests
 		{
 			string sample = MainProcTests.CopySample();
 			string folder = Path.GetDirectoryName(sample);
-			// A min X inside the data is refused by Options, but the dialog keeps it when it is
-			// then cancelled: the features west of it fall out of the domain.
+			// Options refuses a min X inside the data, so the domain is set on the form itself:
+			// the features west of it fall out of the domain.
 			List<string> messages = Reproject(sample, "NAD_1983_UTM_Zone_11N", null, form =>
 			{
-				using (Ui.Answer(options =>
-				{
-					if (!(options is frmSpatialDomain))
-						return false;
-					Ui.Find<TextBox>(options, "txtMinX").Text = "545000";
-					Ui.Find<Button>(options, "btnOK").PerformClick();
-					Ui.Find<Button>(options, "btnCancel").PerformClick();
-					return true;
-				}))
-					MainProcTests.Click(form, "btnSpatialDomain");
+				typeof(MainProc).GetField("m_MinXAfterShift", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 545000.0);
+				typeof(MainProc).GetField("m_MinYAfterShift", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 4700000.0);
 			});
 			string log = Directory.GetFiles(folder, "ReproToolLog_" + DateTime.Now.ToString("yyyyMd") + "_Out.txt").Single();
-			Assert.StartsWith("MinX should be less than ", messages[0]);
-			Assert.Contains("The following features did not reproject because of errors.\nGo to the log file at ", messages[1]);
-			Assert.Contains(Path.GetFileName(log), messages[1]);
+			Assert.Contains("The following features did not reproject because of errors.\nGo to the log file at ", messages[0]);
+			Assert.Contains(Path.GetFileName(log), messages[0]);
 			string[] lines = File.ReadAllLines(log);
 			Assert.Contains("Feature Class:Trailheads OID:1 Error:The coordinates or measures are out of bounds.", lines);
 			Assert.DoesNotContain("Feature Class:Trailheads OID:2 Error:The coordinates or measures are out of bounds.", lines);
@@ -214,7 +205,7 @@ namespace Tests
 
 		[Theory]
 		[InlineData("Out;", "NAD_1983_UTM_Zone_11N", false, "You must select an output personal geodatabase")]
-		[InlineData("Out", "NAD_1983_UTM_Zone_18N", false, "You must select an output spatial reference")]
+		[InlineData("Out", "NAD_1983_UTM_Zone_18N", false, "Selected spatial reference is not valid for the geodatabase.\n\nThe input data extent fall outside the valid area of use for\nthe selected projected coordinate system.")]
 		[InlineData("Out", "WGS_1984_UTM_Zone_11N", true, "You must select a Geographic Transformation\n from the lower dropdown list")]
 		public void OKChecksItsInputAndStartsNothing(string outputs, string system, bool clearTransformation, string warning)
 		{

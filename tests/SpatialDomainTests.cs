@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using ReprojectionTool;
 using Xunit;
@@ -84,16 +85,19 @@ namespace Tests
 		[InlineData("1000", "500001", "MinX should be less than 500000")]
 		[InlineData("1000", "-2000000", "Min X is too small or Precision is too large!\nThe value of Precision multiplying Width should be less or equal to 2,147,483,648")]
 		[InlineData("abc", null, "Invalid input for precision!")]
+		[InlineData("1000", "", "Input MinX Value!")]
 		public void InputIsChecked(string precision, string minX, string message)
 		{
 			List<string> messages = new List<string>();
-			Open(26911, 540000, f =>
+			frmSpatialDomain form = Open(26911, 540000, f =>
 			{
 				Ui.Find<TextBox>(f, "txtPrecision").Text = precision;
 				if (minX != null)
 					Ui.Find<TextBox>(f, "txtMinX").Text = minX;
 			}, messages);
-			Assert.Equal(message, messages[0]);
+			Assert.Equal(message, messages.Last());
+			// A refused domain keeps the one accepted before.
+			Assert.Equal(496000, form.MinXAfterShift, 6);
 		}
 	}
 }

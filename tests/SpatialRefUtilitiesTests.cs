@@ -46,6 +46,36 @@ namespace Tests
 			Assert.False(empty);
 		}
 
+		/// <summary>
+		/// A projected source is checked in the target's coordinates; a system with no known
+		/// area of use (one imported under a name the stand-in doesn't predefine) is not checked.
+		/// </summary>
+		[Theory]
+		[InlineData(26911, "", true)]
+		[InlineData(26918, "", false)]
+		[InlineData(26918, "Zone_12N", true)]
+		public void AProjectedSourceIsCheckedInTheTargetSystem(int target, string renamed, bool valid)
+		{
+			string sample = MainProcTests.CopySample();
+			IFeatureClass trailheads = ((IFeatureWorkspace)new AccessWorkspaceFactoryClass().OpenFromFile(sample, 0)).OpenFeatureClass("Trailheads");
+			IWorkspace projected = (IWorkspace)((ESRI.ArcGIS.esriSystem.IName)new AccessWorkspaceFactoryClass().Create(global::System.IO.Path.GetDirectoryName(sample), "Projected", null, 0)).Open();
+			IFeatureClass points = ((IFeatureWorkspace)projected).CreateFeatureDataset("Utm", System(26911)).CreateFeatureClass("Points", trailheads.Fields, null, null, esriFeatureType.esriFTSimple, "Shape", "");
+			IFeatureBuffer buffer = points.CreateFeatureBuffer();
+			buffer.Shape = Projected(-116.52, 43.61, System(4269), System(26911));
+			points.Insert(true).InsertFeature(buffer);
+			ISpatialReference system = System(target);
+			if (renamed != "")
+			{
+				string prj = global::System.IO.Path.Combine(global::System.IO.Path.GetDirectoryName(sample), "Renamed.prj");
+				new SpatialReferenceEnvironmentClass().ExportESRISpatialReferenceToPRJFile(prj, system);
+				global::System.IO.File.WriteAllText(prj, global::System.IO.File.ReadAllText(prj).Replace("Zone_18N", renamed));
+				system = new SpatialReferenceEnvironmentClass().CreateESRISpatialReferenceFromPRJFile(prj);
+			}
+			bool empty;
+			Assert.Equal(valid, m_Utilities.IsCoordSysValid(projected, System(26911), system, out empty));
+			Assert.False(empty);
+		}
+
 		[Fact]
 		public void ASchemaWithoutFeaturesIsValidAnywhere()
 		{

@@ -93,10 +93,13 @@ namespace Tests
 			string workgroup = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Microsoft", "Access", "System.mdw");
 			bool found = File.Exists(workgroup);
 			sample.CreateTable("DELTA_Inspections", ((ITable)sample.OpenTable("Inspections")).Fields, null, null, "");
+			sample.CreateTable("Deltas", ((ITable)sample.OpenTable("Inspections")).Fields, null, null, "");
 			Call(Worker(path, path), "DropDeltaTable");
 			IWorkspace reopened = ReprojectionTests.Open(path);
 			Assert.DoesNotContain("DELTA_Inspections", ReprojectionTests.Names(reopened.get_Datasets(esriDatasetType.esriDTAny)));
 			Assert.Contains("Inspections", ReprojectionTests.Names(reopened.get_Datasets(esriDatasetType.esriDTAny)));
+			// A user table whose name only starts with DELTA stays.
+			Assert.Contains("Deltas", ReprojectionTests.Names(reopened.get_Datasets(esriDatasetType.esriDTAny)));
 			Assert.Equal(found, File.Exists(workgroup));
 		}
 	}

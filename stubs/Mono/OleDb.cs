@@ -81,14 +81,17 @@ namespace System.Data.OleDb
 		}
 
 		/// <summary>
-		/// SELECT Name FROM MSysObjects WHERE Name LIKE 'pattern' (with _ and % wildcards).
+		/// SELECT Name FROM MSysObjects WHERE Name LIKE 'pattern' (with _ and % wildcards, and
+		/// [...] for a character of the list).
 		/// </summary>
 		internal DataTable Select(string tableName)
 		{
 			Match select = Regex.Match(CommandText, @"^\s*SELECT\s+Name\s+FROM\s+MSysObjects\s+WHERE\s+Name\s+like\s+'([^']*)'\s*$", RegexOptions.IgnoreCase);
 			if (!select.Success)
 				throw new NotSupportedException("Statement not supported here: " + CommandText);
-			Regex like = new Regex("^" + Regex.Escape(select.Groups[1].Value).Replace("_", ".").Replace("%", ".*") + "$", RegexOptions.IgnoreCase);
+			string pattern = Regex.Replace(select.Groups[1].Value, @"\[([^\]]*)\]|[_%]|[^\[_%]+", m =>
+				m.Value == "_" ? "." : m.Value == "%" ? ".*" : m.Value.StartsWith("[") ? "[" + Regex.Escape(m.Groups[1].Value) + "]" : Regex.Escape(m.Value));
+			Regex like = new Regex("^" + pattern + "$", RegexOptions.IgnoreCase);
 			DataTable result = new DataTable(tableName);
 			result.Columns.Add("Name", typeof(string));
 			foreach (IDataset dataset in OpenConnection.Objects().Where(d => like.IsMatch(d.Name)))

@@ -610,9 +610,9 @@ namespace ReprojectionTool
 			if(m_ReproWorker != null)
 				m_ReproWorker.CancelAndWait();
 
-			m_App.StatusBar.set_Message(0,"Reprojection is cancelled");
-			//Close form
+			//Close form, then set the message, which closing clears
 			Close();
+			m_App.StatusBar.set_Message(0,"Reprojection is cancelled");
 
 			if(File.Exists(txtTarget.Text))
 			{
@@ -644,8 +644,8 @@ namespace ReprojectionTool
 		private void Reproject_Cancelled(object sender, EventArgs e)
 		{
 			m_Cancelled = true;
-			m_App.StatusBar.set_Message(0,"Reprojection is cancelled");
 			Close();
+			m_App.StatusBar.set_Message(0,"Reprojection is cancelled");
 		}
 		private void Reproject_Failed(object sender, ThreadExceptionEventArgs e)
 		{
@@ -850,6 +850,10 @@ namespace ReprojectionTool
 				m_TargetSpatRef = m_SpatRefUtilities.GetSelectedSpatRef(m_TargetSpatRef);
 				if(m_TargetSpatRef != null)
 				{
+					// A domain set in Options belongs to the system it was set for: OK computes
+					// one for the new system unless Options sets it again.
+					m_MinXAfterShift = -1.0;
+					m_MinYAfterShift = -1.0;
 					// The imported false origin and resolution are cached only when the chosen
 					// reference defines XY precision; otherwise the Imported* fields keep -1, and
 					// the Options dialog is told through ImportSpatRef.
@@ -916,6 +920,8 @@ namespace ReprojectionTool
 					{
 						//Stop
 						MessageBox.Show("Selected spatial reference is not valid for the geodatabase.\n\nThe input data extent fall outside the valid area of use for\nthe selected projected coordinate system.","Spatial Reference Validation Error",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+						// The rejected system is the one held now, so no system is shown as chosen.
+						txtSpatRef.Text = string.Empty;
 						btnOK.Enabled = false;
 					}
 
@@ -941,7 +947,7 @@ namespace ReprojectionTool
 						}
 						else
 						{
-							if (m_IsDatumSame == true)
+							if (isValid && m_IsDatumSame == true)
 							{
 								if(m_ReproWorker == null)
 								{

@@ -1678,9 +1678,9 @@ namespace ReprojectionTool
 				//open up an ole db connection, send it a string
 				System.Data.OleDb.OleDbCommand OleDbCommandObj = new System.Data.OleDb.OleDbCommand();
 				OleDbCommandObj.Connection = OleDbConn;
-				// Only objects whose names start with DELTA_ are picked up and dropped. Under
-				// Jet's LIKE syntax the underscore is a literal character here, not a wildcard.
-				OleDbCommandObj.CommandText = "SELECT Name FROM  MSysObjects WHERE Name like 'DELTA_%' ";
+				// Only objects whose names start with DELTA_ are picked up and dropped. Under the
+				// OLE DB provider the underscore is a wildcard, so it is bracketed to match itself.
+				OleDbCommandObj.CommandText = "SELECT Name FROM  MSysObjects WHERE Name like 'DELTA[_]%' ";
 				//create a fill deltadataset object - fill it with stuff that is the msysobjects table
 				System.Data.DataSet DeltaDataset = new System.Data.DataSet("DELTA");
 				System.Data.OleDb.OleDbDataAdapter OleDbDataAdapterObj = new System.Data.OleDb.OleDbDataAdapter(OleDbCommandObj);

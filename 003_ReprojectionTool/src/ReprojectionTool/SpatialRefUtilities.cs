@@ -602,7 +602,13 @@ namespace ReprojectionTool
 							if(!pEnv.IsEmpty)
 							{
 								EmptyGeometry = false;
-								ContainsInputFCExtent = HorizonContainsMaxExtent(ProjHorizonEnv.XMin, ProjHorizonEnv.XMax,
+								// A projected source's horizon is the target's projected one, so the
+								// extent is compared in the target's coordinates.
+								if(SourceSpatRef is IProjectedCoordinateSystem)
+									pEnv.Project(TargetSpatRef);
+								// A system without an inclusive horizon leaves the -1 envelope, which
+								// holds nothing: there is no area of use to check against.
+								ContainsInputFCExtent = !HorizonInclusive || HorizonContainsMaxExtent(ProjHorizonEnv.XMin, ProjHorizonEnv.XMax,
 									ProjHorizonEnv.YMin, ProjHorizonEnv.YMax, pEnv.XMin, pEnv.XMax, 
 									pEnv.YMin, pEnv.YMax);
 								if(!ContainsInputFCExtent)

@@ -575,24 +575,26 @@ namespace ReprojectionTool
         /// <summary>
         /// Check whether the input value is empty
         /// </summary>
-		private void CheckEmptyInput()
+		private bool CheckEmptyInput()
 		{
-			// Each message returns from this method only. btnOK_Click keeps validating afterwards,
-			// so an empty precision falls through to the branch that shows a second message.
+			// An empty precision returns true: btnOK_Click goes on to the branch that shows a
+			// second message and restores the recommended domain. An empty MinX or MinY stops it.
 			if (txtPrecision.Text == string.Empty)
 			{
 				MessageBox.Show("Input Precision Value!");
-                return;
+                return true;
 			}
 			if (txtMinX.Text == string.Empty)
 			{
 				MessageBox.Show("Input MinX Value!");
-                return;
+                return false;
 			}
 			if (txtMinY.Text == string.Empty)
 			{
 				MessageBox.Show("Input MinY Value!");
+                return false;
 			}
+			return true;
 		}
 
         /// <summary>
@@ -603,7 +605,8 @@ namespace ReprojectionTool
 			try
 			{
                 //Check whether input value is empty
-				this.CheckEmptyInput();
+				if (!this.CheckEmptyInput())
+					return;
 
 				//Verify the shift
                 if (txtPrecision.Text != string.Empty)
@@ -617,12 +620,9 @@ namespace ReprojectionTool
                         // which is within 2147483648.
                         if ( ((m_MaxX -m_MinX) * valSdePrecision) <= 2147483648 &&((m_MaxY - m_MinY) * valSdePrecision) <= 2147483648  )
                         {
-                            // These fields are assigned before the MinX/MinY range checks below.
-                            // If a later check rejects the input, the fields still hold the new
-                            // values, and the text box is restored from them.
-                            m_MinXAfterShift = System.Convert.ToDouble(txtMinX.Text);
-                            m_MinYAfterShift = System.Convert.ToDouble(txtMinY.Text);
-                            m_Precision = valSdePrecision;
+                            // The fields are assigned only once the MinX/MinY range checks below
+                            // pass. If one rejects the input, they keep the values accepted before,
+                            // and the text box is restored from them.
                         }
                         else
                         {
@@ -654,9 +654,8 @@ namespace ReprojectionTool
 
                     if (valShiftMinX <= m_MinX)
                     {
-                        // Precision is the property, already set to valSdePrecision above, so the
-                        // local copy is not what the check uses.
-                        if ((m_MaxX - valShiftMinX) * Precision > 2147483648)
+                        // The typed precision is checked; the property keeps the accepted one.
+                        if ((m_MaxX - valShiftMinX) * valSdePrecision > 2147483648)
                         {
                             MessageBox.Show("Min X is too small or Precision is too large!\nThe value of Precision multiplying Width should be less or equal to 2,147,483,648");
                             txtMinX.Text = System.Convert.ToString(System.Math.Round(m_MinXAfterShift, 5));
@@ -673,7 +672,7 @@ namespace ReprojectionTool
                 }
                 else
                 {
-                    // After this message execution continues, and the dialog can still close.
+                    // CheckEmptyInput has already stopped an empty MinX, so this is not reached.
                     MessageBox.Show("Invalid MinX value!");
                 }
 
@@ -684,7 +683,7 @@ namespace ReprojectionTool
 
                     if (valShiftMinY <= m_MinY)
                     {
-                        if ((m_MaxY - valShiftMinY) * Precision > 2147483648)
+                        if ((m_MaxY - valShiftMinY) * valSdePrecision > 2147483648)
                         {
                             MessageBox.Show("Min Y is too small or Precision is too large!\nThe value of Precision multiplying Height should be less or equal to 2,147,483,648");
                             txtMinY.Text = System.Convert.ToString(System.Math.Round(m_MinYAfterShift, 5));
@@ -701,6 +700,9 @@ namespace ReprojectionTool
                 {
                     MessageBox.Show("Invalid MinY value!");
                 }
+                m_MinXAfterShift = System.Convert.ToDouble(txtMinX.Text);
+                m_MinYAfterShift = System.Convert.ToDouble(txtMinY.Text);
+                m_Precision = System.Convert.ToDouble(txtPrecision.Text);
 				Close ();
 			}
 			catch(Exception ex)
@@ -828,6 +830,9 @@ namespace ReprojectionTool
 		{
 			try
 			{
+				// An empty box is left for the user to type a new value; OK asks for one.
+				if (txtPrecision.Text == string.Empty)
+					return;
 				//Set originalPrecision
 				if( System.Math.Round(this.m_OriginalPrecision,5) != System.Math.Round(System.Convert.ToDouble(txtPrecision.Text),5))
 				{

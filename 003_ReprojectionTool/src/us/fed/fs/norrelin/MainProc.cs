@@ -725,8 +725,8 @@ namespace us.fed.fs.norrelin
 
 			//in order to show cancelled status msg in statusbar
 			//Cancel thread first, then close, then set msg
-			m_App.StatusBar.set_Message(0, "Reprojection is cancelled");
 			this.Close();
+			m_App.StatusBar.set_Message(0, "Reprojection is cancelled");
 
 			// The output file may already be partly written; the user is told to delete it by
 			// hand.
@@ -777,8 +777,8 @@ namespace us.fed.fs.norrelin
 		private void Reproject_Cancelled(object sender, System.EventArgs e)
 		{
 			m_Cancelled = true;
-			m_App.StatusBar.set_Message(0, "Reprojection is cancelled");
 			this.Close();
+			m_App.StatusBar.set_Message(0, "Reprojection is cancelled");
 		}
 		#endregion
 
@@ -1024,6 +1024,10 @@ namespace us.fed.fs.norrelin
 				//may cancel out, be null
 				if (m_TargetSpatRef != null)
 				{
+					// A domain set in Options belongs to the system it was set for: OK computes
+					// one for the new system unless Options sets it again.
+					m_MinXAfterShift = -1;
+					m_MinYAfterShift = -1;
 					//check to se if the target spat ref has definedXY precision
 					m_HasXYPrecisionDefined = m_TargetSpatRef.HasXYPrecision();
 
@@ -1119,6 +1123,8 @@ namespace us.fed.fs.norrelin
 							"The input data extent fall outside the valid area of use for" + "\n" +
 							"the selected projected coordinate system.", "Spatial Reference Validation Error",
 							MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						// The rejected system is the one held now, so no system is shown as chosen.
+						this.txtSpatRef.Text = string.Empty;
 
 						this.btnOK.Enabled = false;
 					}
@@ -1137,7 +1143,7 @@ namespace us.fed.fs.norrelin
 						this.btnOK.Enabled = false;
 					}
 					//no geo trans needed
-					else if (m_IsDatumSame && m_ReproWorker == null && this.txtTarget.Text != string.Empty)
+					else if (IsValid && m_IsDatumSame && m_ReproWorker == null && this.txtTarget.Text != string.Empty)
 					{
 						this.btnOK.Enabled = true;
 					}

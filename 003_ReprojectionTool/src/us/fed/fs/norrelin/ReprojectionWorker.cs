@@ -1076,9 +1076,9 @@ namespace us.fed.fs.norrelin {
                 DataSet OutDataset = null;
                 OleDbCommand OleDbCmd = new OleDbCommand();
                 OleDbCmd.Connection = OleDbConn;
-                // LIKE with "_" matches any single character, so names such as "DELTAX..." also
-                // match besides "DELTA_".
-                OleDbCmd.CommandText = "SELECT Name FROM  MSysObjects WHERE Name like 'DELTA_%' ";
+                // LIKE with "_" matches any single character, so it is bracketed to match only
+                // names that start with "DELTA_".
+                OleDbCmd.CommandText = "SELECT Name FROM  MSysObjects WHERE Name like 'DELTA[_]%' ";
                 DataSet DS = new DataSet("DELTA");
                 OleDbDataAdapter OleDbAdapter = new OleDbDataAdapter(OleDbCmd);
                 OleDbAdapter.Fill(DS, "DeltaTableNames");

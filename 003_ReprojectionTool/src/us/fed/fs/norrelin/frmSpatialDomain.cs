@@ -465,22 +465,25 @@ namespace us.fed.fs.norrelin
 			}
 		}
 
-		private void CheckEmptyInput()
+		private bool CheckEmptyInput()
 		{
+			// An empty precision goes on to OK's precision message; an empty MinX or MinY stops OK.
 			if (txtPrecision.Text == string.Empty)
 			{
 				MessageBox.Show("Input Precision Value!");
-				return;
+				return true;
 			}
 			if (txtMinX.Text == string.Empty)
 			{
 				MessageBox.Show("Input MinX Value!");
-				return;
+				return false;
 			}
 			if(txtMinY.Text == string.Empty)
 			{
 				MessageBox.Show("Input MinY Value!");
+				return false;
 			}
+			return true;
 		}
 		
 		private void btnOK_Click(object sender, System.EventArgs e)
@@ -489,7 +492,8 @@ namespace us.fed.fs.norrelin
 			
 			try
 			{
-				CheckEmptyInput();
+				if (!CheckEmptyInput())
+					return;
 
 				if (txtPrecision.Text != string.Empty)
 				{
@@ -502,10 +506,7 @@ namespace us.fed.fs.norrelin
 						if (((m_MaxX - m_MinX) * Prec <= 2147483648)&&((m_MaxY - m_MinY) * Prec <= 2147483648))
 						{ 
 							// The typed values are stored only when both spans fit at the typed
-							// precision.
-							m_MinXAfterShift = Convert.ToDouble(txtMinX.Text);
-							m_MinYAfterShift = Convert.ToDouble(txtMinY.Text);
-							m_Precision = Prec;		
+							// precision and the MinX/MinY checks below pass.
 						}
 						else 
 						{
@@ -541,7 +542,7 @@ namespace us.fed.fs.norrelin
 					{
 						// The span is measured from the typed minimum, not from the data minimum,
 						// because the typed origin widens the range that has to fit.
-						if ((m_MaxX - x) * Precision > 2147483648)
+						if ((m_MaxX - x) * Prec > 2147483648)
 						{
 							MessageBox.Show("Min X is too small or Precision is too large!\n"+"The value of Precision multiplying Width should be less or equal to 2,148,483,648");
 							txtMinX.Text = Convert.ToString(Math.Round(m_MinXAfterShift,5));
@@ -565,7 +566,7 @@ namespace us.fed.fs.norrelin
 					double Prec = Convert.ToDouble(txtPrecision.Text);
 					if (y <= m_MinY)
 					{
-						if ((m_MaxY - y) * Precision > 2147483648)
+						if ((m_MaxY - y) * Prec > 2147483648)
 						{
 							MessageBox.Show("Min Y is too small or Precision is too large!\n"+"The value of Precision multiplying Height should be less or equal to 2,148,483,648");
 							txtMinY.Text = Convert.ToString(Math.Round(m_MinYAfterShift,5));
@@ -582,6 +583,9 @@ namespace us.fed.fs.norrelin
 				else
 					MessageBox.Show("Invalid MinY value!");
 
+				m_MinXAfterShift = Convert.ToDouble(txtMinX.Text);
+				m_MinYAfterShift = Convert.ToDouble(txtMinY.Text);
+				m_Precision = Convert.ToDouble(txtPrecision.Text);
 				this.Close();
 			}
 			catch(Exception ex)
@@ -686,6 +690,9 @@ namespace us.fed.fs.norrelin
 		{
 			try
 			{
+				// An empty box is left for the user to type a new value; OK asks for one.
+				if (txtPrecision.Text == string.Empty)
+					return;
 				if(Math.Round(m_OriginalPrecision,5)!=Math.Round(Convert.ToDouble(txtPrecision.Text),5))
 					chkOriginalPrecision.Checked = false;
 				if(Math.Round(m_ImportedPrecision,5)!=Math.Round(Convert.ToDouble(txtPrecision.Text),5))
