@@ -140,7 +140,7 @@ namespace Tests
 				typeof(MainProc).GetField("m_MinXAfterShift", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 545000.0);
 				typeof(MainProc).GetField("m_MinYAfterShift", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, 4700000.0);
 			});
-			string log = Directory.GetFiles(folder, "ReproToolLog_" + DateTime.Now.ToString("yyyyMd") + "_Out.txt").Single();
+			string log = Directory.GetFiles(folder, "ReproToolLog_" + DateTime.Now.ToString("yyyyMMdd") + "_Out.txt").Single();
 			Assert.Contains("The following features did not reproject because of errors.\nGo to the log file at ", messages[0]);
 			Assert.Contains(Path.GetFileName(log), messages[0]);
 			string[] lines = File.ReadAllLines(log);

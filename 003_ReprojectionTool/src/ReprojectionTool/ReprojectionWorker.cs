@@ -73,7 +73,7 @@ namespace ReprojectionTool
 			// The cancel check runs both before and after the work, so a cancel raised during
 			// ReprojectPGDB is still acknowledged.
 			if(!CancelRequested){ReprojectPGDB();}
-			if(CancelRequested){AcknowledgeCancel();}
+			if(CancelRequested){if(m_sw !=null)m_sw.Close();AcknowledgeCancel();}
 		}
 		//kickstart the reprojection
 		//********************************************//
@@ -152,6 +152,7 @@ namespace ReprojectionTool
 			catch (System.Exception ex)
 			{
 				SetStatusBarMsg("Reproject geodatabase error: " + ex.Message);
+				if(m_sw !=null)m_sw.Close();
 				// Each failure is rethrown as an ApplicationException carrying only the message
 				// text, after it is shown in the status bar.
 				throw new System.ApplicationException (ex.Message);
@@ -320,8 +321,8 @@ namespace ReprojectionTool
 				//start editing and enclose the operation
 				IWorkspaceEdit WorkspaceEdit = (IWorkspaceEdit)m_TargetWS;
 				// Each feature class is loaded in its own edit session and operation on the target
-				// workspace, and the session is saved at the end. A cancel return inside the loop
-				// leaves the session open.
+				// workspace, and the session is saved at the end. A cancel leaves the loop for
+				// that end too.
 				WorkspaceEdit.StartEditing(true);
                 WorkspaceEdit.StartEditOperation();
 				
@@ -343,7 +344,7 @@ namespace ReprojectionTool
 				{
 
                     //interupt
-                    if(CancelRequested)return;
+                    if(CancelRequested)break;
                     
 					//reproject input geometry
 					ReprojectFeatGeom(FeatBuff,searchFeature);
@@ -805,6 +806,7 @@ namespace ReprojectionTool
 				
 				while(FeatCls != null)
 				{
+					safeToContinue = false;
 					//interupt
                     if(CancelRequested)return;
 
@@ -1661,8 +1663,8 @@ namespace ReprojectionTool
 				myOleDbCommand.CommandType = System.Data.CommandType.Text;
 				myOleDbCommand.CommandText = @"GRANT SELECT ON TABLE MSysObjects TO PUBLIC";
 				MyOleDbConnection.Open();
-				myOleDbCommand.ExecuteNonQuery();
-				MyOleDbConnection.Close();
+				try{myOleDbCommand.ExecuteNonQuery();}
+				finally{MyOleDbConnection.Close();}
 			}
 			catch (System.Exception ex)
 			{
@@ -2503,12 +2505,12 @@ namespace ReprojectionTool
 			//create some timing goodies
 			string YearStr,MonthStr,DayStr;
 			YearStr = DateTime.Now.Year.ToString();
-			MonthStr = DateTime.Now.Month.ToString();
-			DayStr = DateTime.Now.Day.ToString();
+			MonthStr = DateTime.Now.Month.ToString("00");
+			DayStr = DateTime.Now.Day.ToString("00");
 			System.TimeSpan TimeHolder = DateTime.Now.TimeOfDay;
 			TimeHolder.ToString();
-			// The date parts are not zero-padded, so one month and day can give the same digits as
-			// a different month and day. An existing log with the same name is deleted first.
+			// The month and day are zero-padded, so each date gives its own digits. An existing log
+			// with the same name, from the same day, is deleted first.
 			string YearMonDay = YearStr + MonthStr + DayStr;
 			//create the file name
 			m_LogFilePath = System.IO.Directory.GetParent(m_TargetPGDBPath) + @"\ReproToolLog_" + YearMonDay + "_" + GetTargetGDBName(m_TargetPGDBPath) + ".txt";

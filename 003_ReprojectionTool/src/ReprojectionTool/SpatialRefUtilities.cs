@@ -381,10 +381,12 @@ namespace ReprojectionTool
 					//Note that Transform forward transforms from the input SR to the Out SR
 					//and Transform Reverse is vice versa		
 					IGeometry2 Geom2 = (IGeometry2)Pt;
-					// The transformation is always applied in the forward direction whatever
-					// GeoTransDir holds, so GeoTrans must run from the source GCS to the target
-					// GCS.
-					Geom2.ProjectEx(TargetSpatRef,esriTransformDirection.esriTransformForward,
+					// GetGeoTransSL returns transformations of either direction, so one that starts
+					// from the target GCS is applied in reverse.
+					ISpatialReference GeoTransFrom, GeoTransTo;
+					GeoTrans.GetSpatialReferences(out GeoTransFrom, out GeoTransTo);
+					Geom2.ProjectEx(TargetSpatRef,GeoTransFrom.FactoryCode == GetGCS(TargetSpatRef).FactoryCode ?
+						esriTransformDirection.esriTransformReverse : esriTransformDirection.esriTransformForward,
 						GeoTrans,false,0,0);
 				}
 				return Pt;

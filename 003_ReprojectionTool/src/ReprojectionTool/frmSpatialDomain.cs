@@ -549,6 +549,7 @@ namespace ReprojectionTool
 		{
 			frmAbout form = new frmAbout();
 			form.ShowDialog();
+			form.Dispose();
 		}
 
         /// <summary>

@@ -60,6 +60,7 @@ namespace us.fed.fs.norrelin {
                 ReprojectPGDB();
             }
             if (CancelRequested) {
+                if (m_sw != null) { m_sw.Close(); }
                 AcknowledgeCancel();
             }
         }
@@ -103,7 +104,7 @@ namespace us.fed.fs.norrelin {
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(m_TargetWS);
                 GC.Collect();
             }
-            catch (Exception e) { SetStatusBarMsg("Reproject geodatabase error: " + e.Message); throw new ApplicationException(e.Message); }
+            catch (Exception e) { SetStatusBarMsg("Reproject geodatabase error: " + e.Message); if (m_sw != null) { m_sw.Close(); } throw new ApplicationException(e.Message); }
         }
 
         //  get a geodatabase
@@ -228,9 +229,9 @@ namespace us.fed.fs.norrelin {
                 IFeatureBuffer NewFeatBuffer = OutFeatCls.CreateFeatureBuffer();
                 IFeature Feat = FeatCursor.NextFeature();
                 while (Feat != null) {
-                    // Returning here leaves the edit session and edit operation open and skips the
-                    // final flush of up to 49 buffered rows.
-                    if (CancelRequested) { return; }
+                    // A cancel leaves the loop, so the final flush and the end of the edit session
+                    // still run.
+                    if (CancelRequested) { break; }
                     ReprojectFeatGeom(NewFeatBuffer, Feat);
                     CopyFeatureFields(NewFeatBuffer, Feat);
                     NewFeatCursor.InsertFeature(NewFeatBuffer);
@@ -1064,8 +1065,8 @@ namespace us.fed.fs.norrelin {
                 // needed before GetDELTADataset can query it.
                 Cmd.CommandText = "GRANT SELECT ON TABLE MSysObjects TO PUBLIC";  
                 Conn.Open();
-                Cmd.ExecuteNonQuery();
-                Conn.Close();
+                try { Cmd.ExecuteNonQuery(); }
+                finally { Conn.Close(); }
             }
             catch (Exception e) { throw new ApplicationException(e.Message); }
         }
@@ -1345,6 +1346,7 @@ namespace us.fed.fs.norrelin {
             try {
                 // Each list is sorted ascending, so index 0 is the minimum and Count - 1 the
                 // maximum; e.g. west values {-120, -118} give a westbc of -120.
+                if (m_WestbcAL.Count == 0) { return; } // nothing was cached, so there is no bounding information to write
                 m_WestbcAL.Sort(); m_EastbcAL.Sort(); m_NorthbcAL.Sort(); m_SouthbcAL.Sort();
                 m_LeftbcAL.Sort(); m_RightbcAL.Sort(); m_BottombcAL.Sort(); m_TopbcAL.Sort();
 
@@ -1354,8 +1356,8 @@ namespace us.fed.fs.norrelin {
                 Xmldoc.LoadXml(XmlDoc);
 
                 double Westbc, Eastbc, Northbc, Southbc, Leftbc, Rightbc, Bottombc, Topbc;
-                // An empty list throws here; each list holds one entry per dataset cached by
-                // CacheBounding, including -1 where a node was missing.
+                // Each list holds one entry per dataset cached by CacheBounding, including -1 where
+                // a node was missing.
                 Westbc = (double)m_WestbcAL[0];
                 Eastbc = (double)m_EastbcAL[m_EastbcAL.Count - 1];
                 Northbc = (double)m_NorthbcAL[m_NorthbcAL.Count - 1];
@@ -1585,11 +1587,11 @@ namespace us.fed.fs.norrelin {
         private void CreateLogFile() {
             string CurrYear, CurrMonth, CurrDay, CurrentDate;
             CurrYear = DateTime.Now.Year.ToString();
-            CurrMonth = DateTime.Now.Month.ToString();
-            CurrDay = DateTime.Now.Day.ToString();
+            CurrMonth = DateTime.Now.Month.ToString("00");
+            CurrDay = DateTime.Now.Day.ToString("00");
             TimeSpan CurrentTime = DateTime.Now.TimeOfDay;
             CurrentTime.ToString();
-            // Parts are not zero-padded, so e.g. 2024-1-12 and 2024-11-2 both give "2024112".
+            // Month and day are zero-padded, so each date gives its own digits.
             CurrentDate = CurrYear + CurrMonth + CurrDay;
             m_LogFilePath = Directory.GetParent(m_TargetPGDBPath) + "\\ReproToolLog_" + CurrentDate + "_" + GetTargetGDBName(m_TargetPGDBPath) + ".txt";
             // An existing log with the same name is replaced, so a second run on the same day

@@ -446,6 +446,7 @@ namespace us.fed.fs.norrelin
 		{
 			frmAbout aboutForm = new frmAbout();
 			aboutForm.ShowDialog();
+			aboutForm.Dispose();
 		}
 
 		private void btnReset_Click(object sender, System.EventArgs e)
