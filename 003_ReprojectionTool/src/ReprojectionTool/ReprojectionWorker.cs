@@ -1717,6 +1717,7 @@ namespace ReprojectionTool
 			//send the connection string to the connection
 			MyOleDbConnection.ConnectionString = OLEDB_Connstring;
 			MyOleDbConnection.Open();
+			try{
 			//get the dataset as a dataset object, this dataset should contain all names of the delta tables
 			System.Data.DataSet myDataSet = GetDELTADataset(MyOleDbConnection);
 			System.Data.DataTable myTable = myDataSet.Tables["DeltaTableNames"];
@@ -1742,7 +1743,8 @@ namespace ReprojectionTool
 				myOleDbCommand.ExecuteNonQuery();
 				deleteSqlString = "DROP TABLE ";
 			}
-			MyOleDbConnection.Close();
+			}
+			finally{MyOleDbConnection.Close();}
 			//if a systemmdw is found, dont delete it, otherwise delete it.
 			if(SystemMdwFound == false){System.IO.File.Delete(SystemMdwPath);}
 			}

@@ -1099,6 +1099,7 @@ namespace us.fed.fs.norrelin {
                 OleDbConnection OledbConn = new OleDbConnection();
                 OledbConn.ConnectionString = MDBPath;
                 OledbConn.Open();
+                try {
                 DataSet DS = GetDELTADataset(OledbConn);
                 DataTable DT = DS.Tables["DeltaTableNames"];
                 DataColumn DC = DT.Columns["Name"];
@@ -1117,7 +1118,8 @@ namespace us.fed.fs.norrelin {
                     OleDbCmd.ExecuteNonQuery();
                     DropSQL = "DROP TABLE ";
                 }
-                OledbConn.Close();
+                }
+                finally { OledbConn.Close(); }
                 // Only a workgroup file that was copied in by CheckSystemMdwFile is deleted.
                 if (!SystemMdwFound) { File.Delete(SystemMdwPath); } // if original system.mdw does not exist in Application Data\Microsoft\Access, or its SysDir counterpart, delete the assembly's copy
             }
