@@ -111,7 +111,7 @@ namespace Tests
 			ITopology topology = ((ITopologyContainer2)forest).get_Topology(0);
 			Assert.Equal("Stands", ((IDataset)((ITopologyProperties)topology).Classes.Next()).Name);
 			Assert.Equal("Stands must not overlap", ((ITopologyRule)((ITopologyRuleContainer)topology).Rules.Next()).Name);
-			IRelationshipClass standInspections = (IRelationshipClass)Names2(((IWorkspace)output).get_Datasets(esriDatasetType.esriDTRelationshipClass)).Single();
+			IRelationshipClass standInspections = (IRelationshipClass)Datasets(((IWorkspace)output).get_Datasets(esriDatasetType.esriDTRelationshipClass)).Single();
 			Assert.Equal("Inspections", ((IDataset)standInspections.DestinationClass).Name);
 			string metadata = ((IXmlPropertySet2)((IMetadata)trailheads).Metadata).GetXml("/metadata");
 			Assert.Contains("Reprojected from " + input + " to " + system + ".", metadata);
@@ -119,10 +119,10 @@ namespace Tests
 
 		internal static IEnumerable<string> Names(IEnumDataset datasets)
 		{
-			return Names2(datasets).Select(d => d.Name);
+			return Datasets(datasets).Select(d => d.Name);
 		}
 
-		internal static IEnumerable<IDataset> Names2(IEnumDataset datasets)
+		internal static IEnumerable<IDataset> Datasets(IEnumDataset datasets)
 		{
 			for (IDataset dataset = datasets.Next(); dataset != null; dataset = datasets.Next())
 				yield return dataset;
