@@ -221,7 +221,7 @@ namespace ESRI.ArcGIS.EditorExt
 
     /// <summary>
     /// Managed face of the object loader's progress source. No provider is written for it, so it
-    /// declares no members; the sink helper in Class1.cs forwards to these delegates.
+    /// declares no members; the sink helper in EventProviders.cs forwards to these delegates.
     /// </summary>
     [TypeLibType(16)]
     [ComVisible(false)]

@@ -71,13 +71,10 @@ namespace ESRI.ArcGIS.EditorExt
 	  /// </summary>
 	  private void Init()
 	  {
-		  System.Runtime.InteropServices.UCOMIConnectionPoint pCP = null ;
 		  // Identifies the outgoing event interface whose connection point is requested from the
 		  // container.
-		  Guid tmp = new Guid ( new byte [] { 0x88 , 0x74 , 0x72 , 0x1F , 0x3B , 0xAD , 
-			  0xC5 , 0x4A , 0x95 , 0xDB , 0x64 , 0x80 , 0xF4 , 0x23 , 0xB7 , 0x8E } ) ;
-		  m_ConnectionPointContainer.FindConnectionPoint ( ref tmp ,out pCP) ;
-		  m_ConnectionPoint = (System.Runtime.InteropServices.UCOMIConnectionPoint)pCP ;
+		  Guid sourceIid = typeof(IControlPointContainerEvents).GUID ;
+		  m_ConnectionPointContainer.FindConnectionPoint ( ref sourceIid ,out m_ConnectionPoint) ;
 		  m_aEventSinkHelpers = new System.Collections.ArrayList() ;
 	  }
 
@@ -90,11 +87,9 @@ namespace ESRI.ArcGIS.EditorExt
 		  {
 			  if ( m_ConnectionPoint == null ) Init ();
 			  IControlPointContainerEvents_SinkHelper helper = new IControlPointContainerEvents_SinkHelper ();
-			  System.Int32 cookie = 0 ;
 			  // If Advise throws, the helper has not been added yet, so the list never holds a
 			  // sink without a valid cookie.
-			  m_ConnectionPoint.Advise ( helper , out cookie) ;
-			  helper.m_dwCookie = cookie;
+			  m_ConnectionPoint.Advise ( helper , out helper.m_dwCookie) ;
 			  // The delegate is assigned after Advise. A callback that arrives in between finds it
 			  // null and is ignored.
 			  helper.m_ControlPointDeletedDelegate = handler ;
@@ -152,9 +147,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  {
 			  if ( m_ConnectionPoint == null ) Init ();
 			  IControlPointContainerEvents_SinkHelper helper = new IControlPointContainerEvents_SinkHelper ();
-			  System.Int32 cookie = 0 ;
-			  m_ConnectionPoint.Advise ( helper , out cookie) ;
-			  helper.m_dwCookie = cookie;
+			  m_ConnectionPoint.Advise ( helper , out helper.m_dwCookie) ;
 			  helper.m_ControlPointAddedDelegate = handler ;
 			  m_aEventSinkHelpers.Add ( helper );
 		  }
@@ -281,11 +274,8 @@ namespace ESRI.ArcGIS.EditorExt
 
 	  private void Init()
 	  {
-		  System.Runtime.InteropServices.UCOMIConnectionPoint pCP = null ;
-		  Guid tmp = new Guid ( new byte [] { 0xA5 , 0xB9 , 0x75 , 0xB9 , 0x77 , 0x5C , 
-			  0xE2 , 0x42 , 0xA7 , 0x0C , 0xC1 , 0x16 , 0xA4 , 0x35 , 0xAD , 0x2D } ) ;
-		  m_ConnectionPointContainer.FindConnectionPoint ( ref tmp ,out pCP) ;
-		  m_ConnectionPoint = (System.Runtime.InteropServices.UCOMIConnectionPoint)pCP ;
+		  Guid sourceIid = typeof(ITopologyExtensionEvents).GUID ;
+		  m_ConnectionPointContainer.FindConnectionPoint ( ref sourceIid ,out m_ConnectionPoint) ;
 		  m_aEventSinkHelpers = new System.Collections.ArrayList() ;
 	  }
 
@@ -296,9 +286,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  {
 			  if ( m_ConnectionPoint == null ) Init ();
 			  ITopologyExtensionEvents_SinkHelper helper = new ITopologyExtensionEvents_SinkHelper ();
-			  System.Int32 cookie = 0 ;
-			  m_ConnectionPoint.Advise ( helper , out cookie) ;
-			  helper.m_dwCookie = cookie;
+			  m_ConnectionPoint.Advise ( helper , out helper.m_dwCookie) ;
 			  helper.m_OnTopologySelectionChangedDelegate = handler ;
 			  m_aEventSinkHelpers.Add ( helper );
 		  }
@@ -346,9 +334,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  {
 			  if ( m_ConnectionPoint == null ) Init ();
 			  ITopologyExtensionEvents_SinkHelper helper = new ITopologyExtensionEvents_SinkHelper ();
-			  System.Int32 cookie = 0 ;
-			  m_ConnectionPoint.Advise ( helper , out cookie) ;
-			  helper.m_dwCookie = cookie;
+			  m_ConnectionPoint.Advise ( helper , out helper.m_dwCookie) ;
 			  helper.m_OnErrorDeletedDelegate = handler ;
 			  m_aEventSinkHelpers.Add ( helper );
 		  }
@@ -394,9 +380,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  {
 			  if ( m_ConnectionPoint == null ) Init ();
 			  ITopologyExtensionEvents_SinkHelper helper = new ITopologyExtensionEvents_SinkHelper ();
-			  System.Int32 cookie = 0 ;
-			  m_ConnectionPoint.Advise ( helper , out cookie) ;
-			  helper.m_dwCookie = cookie;
+			  m_ConnectionPoint.Advise ( helper , out helper.m_dwCookie) ;
 			  helper.m_OnActiveErrorsChangedDelegate = handler ;
 			  m_aEventSinkHelpers.Add ( helper );
 		  }
@@ -442,9 +426,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  {
 			  if ( m_ConnectionPoint == null ) Init ();
 			  ITopologyExtensionEvents_SinkHelper helper = new ITopologyExtensionEvents_SinkHelper ();
-			  System.Int32 cookie = 0 ;
-			  m_ConnectionPoint.Advise ( helper , out cookie) ;
-			  helper.m_dwCookie = cookie;
+			  m_ConnectionPoint.Advise ( helper , out helper.m_dwCookie) ;
 			  helper.m_OnCurrentTopologyChangedDelegate = handler ;
 			  m_aEventSinkHelpers.Add ( helper );
 		  }
@@ -490,9 +472,7 @@ namespace ESRI.ArcGIS.EditorExt
 		  {
 			  if ( m_ConnectionPoint == null ) Init ();
 			  ITopologyExtensionEvents_SinkHelper helper = new ITopologyExtensionEvents_SinkHelper ();
-			  System.Int32 cookie = 0 ;
-			  m_ConnectionPoint.Advise ( helper , out cookie) ;
-			  helper.m_dwCookie = cookie;
+			  m_ConnectionPoint.Advise ( helper , out helper.m_dwCookie) ;
 			  helper.m_OnValidateDelegate = handler ;
 			  m_aEventSinkHelpers.Add ( helper );
 		  }
