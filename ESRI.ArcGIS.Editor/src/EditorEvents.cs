@@ -124,34 +124,34 @@ namespace ESRI.ArcGIS.Editor
 	[ComEventInterface(typeof(IEditEvents), typeof(IEditEvents_EventProvider)), TypeLibType((short) 0x10), ComVisible(false)]
 	public interface IEditEvents_Event
 	{
-		void add_OnDeleteFeature(IEditEvents_OnDeleteFeatureEventHandler a);
-		void remove_OnDeleteFeature(IEditEvents_OnDeleteFeatureEventHandler a);
-		void add_OnChangeFeature(IEditEvents_OnChangeFeatureEventHandler a);
-		void remove_OnChangeFeature(IEditEvents_OnChangeFeatureEventHandler a);
-		void add_OnCreateFeature(IEditEvents_OnCreateFeatureEventHandler a);
-		void remove_OnCreateFeature(IEditEvents_OnCreateFeatureEventHandler a);
-		void add_OnRedo(IEditEvents_OnRedoEventHandler a);
-		void remove_OnRedo(IEditEvents_OnRedoEventHandler a);
-		void add_OnUndo(IEditEvents_OnUndoEventHandler a);
-		void remove_OnUndo(IEditEvents_OnUndoEventHandler a);
-		void add_OnConflictsDetected(IEditEvents_OnConflictsDetectedEventHandler a);
-		void remove_OnConflictsDetected(IEditEvents_OnConflictsDetectedEventHandler a);
-		void add_OnStopEditing(IEditEvents_OnStopEditingEventHandler a);
-		void remove_OnStopEditing(IEditEvents_OnStopEditingEventHandler a);
-		void add_OnStartEditing(IEditEvents_OnStartEditingEventHandler a);
-		void remove_OnStartEditing(IEditEvents_OnStartEditingEventHandler a);
-		void add_AfterDrawSketch(IEditEvents_AfterDrawSketchEventHandler a);
-		void remove_AfterDrawSketch(IEditEvents_AfterDrawSketchEventHandler a);
-		void add_OnSketchFinished(IEditEvents_OnSketchFinishedEventHandler a);
-		void remove_OnSketchFinished(IEditEvents_OnSketchFinishedEventHandler a);
-		void add_OnSketchModified(IEditEvents_OnSketchModifiedEventHandler a);
-		void remove_OnSketchModified(IEditEvents_OnSketchModifiedEventHandler a);
-		void add_OnCurrentTaskChanged(IEditEvents_OnCurrentTaskChangedEventHandler a);
-		void remove_OnCurrentTaskChanged(IEditEvents_OnCurrentTaskChangedEventHandler a);
-		void add_OnCurrentLayerChanged(IEditEvents_OnCurrentLayerChangedEventHandler a);
-		void remove_OnCurrentLayerChanged(IEditEvents_OnCurrentLayerChangedEventHandler a);
-		void add_OnSelectionChanged(IEditEvents_OnSelectionChangedEventHandler a);
-		void remove_OnSelectionChanged(IEditEvents_OnSelectionChangedEventHandler a);
+		void add_OnDeleteFeature(IEditEvents_OnDeleteFeatureEventHandler handler);
+		void remove_OnDeleteFeature(IEditEvents_OnDeleteFeatureEventHandler handler);
+		void add_OnChangeFeature(IEditEvents_OnChangeFeatureEventHandler handler);
+		void remove_OnChangeFeature(IEditEvents_OnChangeFeatureEventHandler handler);
+		void add_OnCreateFeature(IEditEvents_OnCreateFeatureEventHandler handler);
+		void remove_OnCreateFeature(IEditEvents_OnCreateFeatureEventHandler handler);
+		void add_OnRedo(IEditEvents_OnRedoEventHandler handler);
+		void remove_OnRedo(IEditEvents_OnRedoEventHandler handler);
+		void add_OnUndo(IEditEvents_OnUndoEventHandler handler);
+		void remove_OnUndo(IEditEvents_OnUndoEventHandler handler);
+		void add_OnConflictsDetected(IEditEvents_OnConflictsDetectedEventHandler handler);
+		void remove_OnConflictsDetected(IEditEvents_OnConflictsDetectedEventHandler handler);
+		void add_OnStopEditing(IEditEvents_OnStopEditingEventHandler handler);
+		void remove_OnStopEditing(IEditEvents_OnStopEditingEventHandler handler);
+		void add_OnStartEditing(IEditEvents_OnStartEditingEventHandler handler);
+		void remove_OnStartEditing(IEditEvents_OnStartEditingEventHandler handler);
+		void add_AfterDrawSketch(IEditEvents_AfterDrawSketchEventHandler handler);
+		void remove_AfterDrawSketch(IEditEvents_AfterDrawSketchEventHandler handler);
+		void add_OnSketchFinished(IEditEvents_OnSketchFinishedEventHandler handler);
+		void remove_OnSketchFinished(IEditEvents_OnSketchFinishedEventHandler handler);
+		void add_OnSketchModified(IEditEvents_OnSketchModifiedEventHandler handler);
+		void remove_OnSketchModified(IEditEvents_OnSketchModifiedEventHandler handler);
+		void add_OnCurrentTaskChanged(IEditEvents_OnCurrentTaskChangedEventHandler handler);
+		void remove_OnCurrentTaskChanged(IEditEvents_OnCurrentTaskChangedEventHandler handler);
+		void add_OnCurrentLayerChanged(IEditEvents_OnCurrentLayerChangedEventHandler handler);
+		void remove_OnCurrentLayerChanged(IEditEvents_OnCurrentLayerChangedEventHandler handler);
+		void add_OnSelectionChanged(IEditEvents_OnSelectionChangedEventHandler handler);
+		void remove_OnSelectionChanged(IEditEvents_OnSelectionChangedEventHandler handler);
 	}
 
 	/// <summary>
@@ -161,26 +161,26 @@ namespace ESRI.ArcGIS.Editor
 	[ComEventInterface(typeof(IEditEvents2), typeof(IEditEvents2_EventProvider)), TypeLibType((short) 0x10), ComVisible(false)]
 	public interface IEditEvents2_Event
 	{
-		void add_OnSaveEdits(IEditEvents2_OnSaveEditsEventHandler a);
-		void remove_OnSaveEdits(IEditEvents2_OnSaveEditsEventHandler a);
-		void add_OnStopOperation(IEditEvents2_OnStopOperationEventHandler a);
-		void remove_OnStopOperation(IEditEvents2_OnStopOperationEventHandler a);
-		void add_BeforeStopOperation(IEditEvents2_BeforeStopOperationEventHandler a);
-		void remove_BeforeStopOperation(IEditEvents2_BeforeStopOperationEventHandler a);
-		void add_OnStartOperation(IEditEvents2_OnStartOperationEventHandler a);
-		void remove_OnStartOperation(IEditEvents2_OnStartOperationEventHandler a);
-		void add_OnAbort(IEditEvents2_OnAbortEventHandler a);
-		void remove_OnAbort(IEditEvents2_OnAbortEventHandler a);
-		void add_BeforeStopEditing(IEditEvents2_BeforeStopEditingEventHandler a);
-		void remove_BeforeStopEditing(IEditEvents2_BeforeStopEditingEventHandler a);
-		void add_OnVertexDeleted(IEditEvents2_OnVertexDeletedEventHandler a);
-		void remove_OnVertexDeleted(IEditEvents2_OnVertexDeletedEventHandler a);
-		void add_OnVertexAdded(IEditEvents2_OnVertexAddedEventHandler a);
-		void remove_OnVertexAdded(IEditEvents2_OnVertexAddedEventHandler a);
-		void add_OnVertexMoved(IEditEvents2_OnVertexMovedEventHandler a);
-		void remove_OnVertexMoved(IEditEvents2_OnVertexMovedEventHandler a);
-		void add_OnCurrentZChanged(IEditEvents2_OnCurrentZChangedEventHandler a);
-		void remove_OnCurrentZChanged(IEditEvents2_OnCurrentZChangedEventHandler a);
+		void add_OnSaveEdits(IEditEvents2_OnSaveEditsEventHandler handler);
+		void remove_OnSaveEdits(IEditEvents2_OnSaveEditsEventHandler handler);
+		void add_OnStopOperation(IEditEvents2_OnStopOperationEventHandler handler);
+		void remove_OnStopOperation(IEditEvents2_OnStopOperationEventHandler handler);
+		void add_BeforeStopOperation(IEditEvents2_BeforeStopOperationEventHandler handler);
+		void remove_BeforeStopOperation(IEditEvents2_BeforeStopOperationEventHandler handler);
+		void add_OnStartOperation(IEditEvents2_OnStartOperationEventHandler handler);
+		void remove_OnStartOperation(IEditEvents2_OnStartOperationEventHandler handler);
+		void add_OnAbort(IEditEvents2_OnAbortEventHandler handler);
+		void remove_OnAbort(IEditEvents2_OnAbortEventHandler handler);
+		void add_BeforeStopEditing(IEditEvents2_BeforeStopEditingEventHandler handler);
+		void remove_BeforeStopEditing(IEditEvents2_BeforeStopEditingEventHandler handler);
+		void add_OnVertexDeleted(IEditEvents2_OnVertexDeletedEventHandler handler);
+		void remove_OnVertexDeleted(IEditEvents2_OnVertexDeletedEventHandler handler);
+		void add_OnVertexAdded(IEditEvents2_OnVertexAddedEventHandler handler);
+		void remove_OnVertexAdded(IEditEvents2_OnVertexAddedEventHandler handler);
+		void add_OnVertexMoved(IEditEvents2_OnVertexMovedEventHandler handler);
+		void remove_OnVertexMoved(IEditEvents2_OnVertexMovedEventHandler handler);
+		void add_OnCurrentZChanged(IEditEvents2_OnCurrentZChangedEventHandler handler);
+		void remove_OnCurrentZChanged(IEditEvents2_OnCurrentZChangedEventHandler handler);
 	}
 
 	/// <summary>
@@ -190,8 +190,8 @@ namespace ESRI.ArcGIS.Editor
 	[ComEventInterface(typeof(IEditEvents3), typeof(IEditEvents3_EventProvider)), TypeLibType((short) 0x10), ComVisible(false)]
 	public interface IEditEvents3_Event
 	{
-		void add_BeforeDrawSketch(IEditEvents3_BeforeDrawSketchEventHandler a);
-		void remove_BeforeDrawSketch(IEditEvents3_BeforeDrawSketchEventHandler a);
+		void add_BeforeDrawSketch(IEditEvents3_BeforeDrawSketchEventHandler handler);
+		void remove_BeforeDrawSketch(IEditEvents3_BeforeDrawSketchEventHandler handler);
 	}
 
 	/// <summary>
@@ -201,8 +201,8 @@ namespace ESRI.ArcGIS.Editor
 	[ComEventInterface(typeof(ESRI.ArcGIS.Carto.ISelectionEvents), typeof(ISelectionEvents_EventProvider)), TypeLibType((short) 0x10), ComVisible(false)]
 	public interface ISelectionEvents_Event
 	{
-		void add_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler a);
-		void remove_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler a);
+		void add_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler handler);
+		void remove_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler handler);
 	}
 
 }

@@ -46,8 +46,8 @@ namespace ESRI.ArcGIS.Editor
 
 		public virtual extern void OnChange([In, MarshalAs(UnmanagedType.Interface)] IObject obj);
 
-		public virtual extern void add_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler a);
+		public virtual extern void add_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler handler);
 
-		public virtual extern void remove_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler a);
+		public virtual extern void remove_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler handler);
 	}
 }

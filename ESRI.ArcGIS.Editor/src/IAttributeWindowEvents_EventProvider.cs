@@ -22,12 +22,10 @@ namespace ESRI.ArcGIS.Editor
 		/// </summary>
 		private void Init()
 		{
-			UCOMIConnectionPoint pConnectionPoint = null;
 			// This is the IID of the event interface that the sinks implement. It must match the
 			// interface the COM source fires, or no connection point will be found.
-			Guid guid = new Guid ( new byte[] {0x67, 0xd7, 0x97, 0xaf, 0x26, 0x9c, 0x0d, 0x40, 0xa1, 0x76, 0x37, 0xd6, 0x7b, 0x6d, 0x3b, 0xd2});
-			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out pConnectionPoint);
-			m_ConnectionPoint = (UCOMIConnectionPoint) pConnectionPoint;
+			Guid sourceIid = typeof(IAttributeWindowEvents).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref sourceIid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -49,11 +47,9 @@ namespace ESRI.ArcGIS.Editor
 						Init();
 
 					IAttributeWindowEvents_SinkHelper sinkHelper = new IAttributeWindowEvents_SinkHelper();
-					int cookie = 0;
 					// Advise comes before the list insert. If Advise throws, no sink without a
 					// cookie is left in the list.
-					m_ConnectionPoint.Advise(sinkHelper, out cookie);
-					sinkHelper.m_dwCookie = cookie;
+					m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 					sinkHelper.m_OnPositionChangedDelegate = value;
 					m_aEventSinkHelpers.Add(sinkHelper);
 				}
@@ -112,9 +108,7 @@ namespace ESRI.ArcGIS.Editor
 						Init();
 
 					IAttributeWindowEvents_SinkHelper sinkHelper = new IAttributeWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(sinkHelper, out cookie);
-					sinkHelper.m_dwCookie = cookie;
+					m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 					sinkHelper.m_OnDeactivateDelegate = value;
 					m_aEventSinkHelpers.Add(sinkHelper);
 				}
@@ -165,9 +159,7 @@ namespace ESRI.ArcGIS.Editor
 						Init();
 
 					IAttributeWindowEvents_SinkHelper sinkHelper = new IAttributeWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(sinkHelper, out cookie);
-					sinkHelper.m_dwCookie = cookie;
+					m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 					sinkHelper.m_OnActivateDelegate = value;
 					m_aEventSinkHelpers.Add(sinkHelper);
 				}
@@ -218,9 +210,7 @@ namespace ESRI.ArcGIS.Editor
 						Init();
 
 					IAttributeWindowEvents_SinkHelper sinkHelper = new IAttributeWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(sinkHelper, out cookie);
-					sinkHelper.m_dwCookie = cookie;
+					m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 					sinkHelper.m_OnSelectionChangedDelegate = value;
 					m_aEventSinkHelpers.Add(sinkHelper);
 				}

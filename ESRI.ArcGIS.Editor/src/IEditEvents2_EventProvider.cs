@@ -29,18 +29,13 @@ namespace ESRI.ArcGIS.Editor
 		/// </summary>
 		private void Init()
 		{
-			UCOMIConnectionPoint tmp;
-			Guid tmpGuid;
-			// These 16 bytes are the interface ID of the connection point, in the byte order that
-			// Guid(byte[]) expects.
-			byte[] tmpBytes = new byte[16] {176, 148, 7, 145, 111, 16, 14, 75, 161, 2, 12, 71, 184, 208, 253, 252};
-			tmpGuid = new Guid(tmpBytes);
-			m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tmp);
-			m_ConnectionPoint = tmp;
+			// The interface ID of the connection point.
+			Guid sourceIid = typeof(IEditEvents2).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref sourceIid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
-		public void add_OnSaveEdits(IEditEvents2_OnSaveEditsEventHandler a)
+		public void add_OnSaveEdits(IEditEvents2_OnSaveEditsEventHandler handler)
 		{
 			// The lock serialises every add and remove, so Init, Advise and list changes never
 			// interleave.
@@ -50,16 +45,14 @@ namespace ESRI.ArcGIS.Editor
 				{
 					Init();
 				}
-				IEditEvents2_SinkHelper tmp = new IEditEvents2_SinkHelper();
-				int cookie = 0;
+				IEditEvents2_SinkHelper sinkHelper = new IEditEvents2_SinkHelper();
 				// Each subscription is advised separately and gets its own cookie. If Advise
 				// throws, the helper is never added to the list.
-				m_ConnectionPoint.Advise(tmp, out cookie);
-				tmp.m_dwCookie = cookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				// The delegate is assigned only after Advise returns. A callback that arrives in
 				// between finds it null and is ignored.
-				tmp.m_OnSaveEditsDelegate = a;
-				m_aEventSinkHelpers.Add(tmp);
+				sinkHelper.m_OnSaveEditsDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 
@@ -67,7 +60,7 @@ namespace ESRI.ArcGIS.Editor
 		/// Removes only the first helper whose delegate equals the handler, so a handler added
 		/// twice needs two removes. If nothing matches, nothing changes.
 		/// </summary>
-		public void remove_OnSaveEdits(IEditEvents2_OnSaveEditsEventHandler a)
+		public void remove_OnSaveEdits(IEditEvents2_OnSaveEditsEventHandler handler)
 		{
 			lock (this)
 			{
@@ -79,13 +72,13 @@ namespace ESRI.ArcGIS.Editor
 					int index = 0;
 					do
 					{
-						IEditEvents2_SinkHelper tmp = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
+						IEditEvents2_SinkHelper sinkHelper = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
 						// Helpers subscribed to other events have this field null and are skipped.
-						if (tmp.m_OnSaveEditsDelegate != null && tmp.m_OnSaveEditsDelegate.Equals(a))
+						if (sinkHelper.m_OnSaveEditsDelegate != null && sinkHelper.m_OnSaveEditsDelegate.Equals(handler))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							// Unadvise uses the cookie saved when this helper was added.
-							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							// The count is taken before removal, so 1 means the list is now empty.
 							// Because all events share the list, the point is released only when
 							// no subscription of any kind remains. The next add then calls Init
@@ -108,7 +101,7 @@ namespace ESRI.ArcGIS.Editor
 		/// <summary>
 		/// Same pattern as add_OnSaveEdits: a new helper and its own Advise for each subscription.
 		/// </summary>
-		public void add_OnStopOperation(IEditEvents2_OnStopOperationEventHandler a)
+		public void add_OnStopOperation(IEditEvents2_OnStopOperationEventHandler handler)
 		{
 			lock (this)
 			{
@@ -116,19 +109,17 @@ namespace ESRI.ArcGIS.Editor
 				{
 					Init();
 				}
-				IEditEvents2_SinkHelper tmp = new IEditEvents2_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(tmp, out cookie);
-				tmp.m_dwCookie = cookie;
-				tmp.m_OnStopOperationDelegate = a;
-				m_aEventSinkHelpers.Add(tmp);
+				IEditEvents2_SinkHelper sinkHelper = new IEditEvents2_SinkHelper();
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+				sinkHelper.m_OnStopOperationDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 
 		/// <summary>
 		/// Same pattern as remove_OnSaveEdits, matched on the OnStopOperation delegate.
 		/// </summary>
-		public void remove_OnStopOperation(IEditEvents2_OnStopOperationEventHandler a)
+		public void remove_OnStopOperation(IEditEvents2_OnStopOperationEventHandler handler)
 		{
 			lock (this)
 			{
@@ -138,11 +129,11 @@ namespace ESRI.ArcGIS.Editor
 					int index = 0;
 					do
 					{
-						IEditEvents2_SinkHelper tmp = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
-						if (tmp.m_OnStopOperationDelegate != null && tmp.m_OnStopOperationDelegate.Equals(a))
+						IEditEvents2_SinkHelper sinkHelper = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_OnStopOperationDelegate != null && sinkHelper.m_OnStopOperationDelegate.Equals(handler))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -158,7 +149,7 @@ namespace ESRI.ArcGIS.Editor
 			}
 		}
 
-		public void add_BeforeStopOperation(IEditEvents2_BeforeStopOperationEventHandler a)
+		public void add_BeforeStopOperation(IEditEvents2_BeforeStopOperationEventHandler handler)
 		{
 			lock (this)
 			{
@@ -166,16 +157,14 @@ namespace ESRI.ArcGIS.Editor
 				{
 					Init();
 				}
-				IEditEvents2_SinkHelper tmp = new IEditEvents2_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(tmp, out cookie);
-				tmp.m_dwCookie = cookie;
-				tmp.m_BeforeStopOperationDelegate = a;
-				m_aEventSinkHelpers.Add(tmp);
+				IEditEvents2_SinkHelper sinkHelper = new IEditEvents2_SinkHelper();
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+				sinkHelper.m_BeforeStopOperationDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 
-		public void remove_BeforeStopOperation(IEditEvents2_BeforeStopOperationEventHandler a)
+		public void remove_BeforeStopOperation(IEditEvents2_BeforeStopOperationEventHandler handler)
 		{
 			lock (this)
 			{
@@ -185,11 +174,11 @@ namespace ESRI.ArcGIS.Editor
 					int index = 0;
 					do
 					{
-						IEditEvents2_SinkHelper tmp = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
-						if (tmp.m_BeforeStopOperationDelegate != null && tmp.m_BeforeStopOperationDelegate.Equals(a))
+						IEditEvents2_SinkHelper sinkHelper = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_BeforeStopOperationDelegate != null && sinkHelper.m_BeforeStopOperationDelegate.Equals(handler))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -205,7 +194,7 @@ namespace ESRI.ArcGIS.Editor
 			}
 		}
 
-		public void add_OnStartOperation(IEditEvents2_OnStartOperationEventHandler a)
+		public void add_OnStartOperation(IEditEvents2_OnStartOperationEventHandler handler)
 		{
 			lock (this)
 			{
@@ -213,16 +202,14 @@ namespace ESRI.ArcGIS.Editor
 				{
 					Init();
 				}
-				IEditEvents2_SinkHelper tmp = new IEditEvents2_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(tmp, out cookie);
-				tmp.m_dwCookie = cookie;
-				tmp.m_OnStartOperationDelegate = a;
-				m_aEventSinkHelpers.Add(tmp);
+				IEditEvents2_SinkHelper sinkHelper = new IEditEvents2_SinkHelper();
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+				sinkHelper.m_OnStartOperationDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 
-		public void remove_OnStartOperation(IEditEvents2_OnStartOperationEventHandler a)
+		public void remove_OnStartOperation(IEditEvents2_OnStartOperationEventHandler handler)
 		{
 			lock (this)
 			{
@@ -232,11 +219,11 @@ namespace ESRI.ArcGIS.Editor
 					int index = 0;
 					do
 					{
-						IEditEvents2_SinkHelper tmp = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
-						if (tmp.m_OnStartOperationDelegate != null && tmp.m_OnStartOperationDelegate.Equals(a))
+						IEditEvents2_SinkHelper sinkHelper = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_OnStartOperationDelegate != null && sinkHelper.m_OnStartOperationDelegate.Equals(handler))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -252,7 +239,7 @@ namespace ESRI.ArcGIS.Editor
 			}
 		}
 
-		public void add_OnAbort(IEditEvents2_OnAbortEventHandler a)
+		public void add_OnAbort(IEditEvents2_OnAbortEventHandler handler)
 		{
 			lock (this)
 			{
@@ -260,16 +247,14 @@ namespace ESRI.ArcGIS.Editor
 				{
 					Init();
 				}
-				IEditEvents2_SinkHelper tmp = new IEditEvents2_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(tmp, out cookie);
-				tmp.m_dwCookie = cookie;
-				tmp.m_OnAbortDelegate = a;
-				m_aEventSinkHelpers.Add(tmp);
+				IEditEvents2_SinkHelper sinkHelper = new IEditEvents2_SinkHelper();
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+				sinkHelper.m_OnAbortDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 
-		public void remove_OnAbort(IEditEvents2_OnAbortEventHandler a)
+		public void remove_OnAbort(IEditEvents2_OnAbortEventHandler handler)
 		{
 			lock (this)
 			{
@@ -279,11 +264,11 @@ namespace ESRI.ArcGIS.Editor
 					int index = 0;
 					do
 					{
-						IEditEvents2_SinkHelper tmp = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
-						if (tmp.m_OnAbortDelegate != null && tmp.m_OnAbortDelegate.Equals(a))
+						IEditEvents2_SinkHelper sinkHelper = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_OnAbortDelegate != null && sinkHelper.m_OnAbortDelegate.Equals(handler))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -302,7 +287,7 @@ namespace ESRI.ArcGIS.Editor
 		/// <summary>
 		/// The handler receives the bool argument that the source passes to BeforeStopEditing.
 		/// </summary>
-		public void add_BeforeStopEditing(IEditEvents2_BeforeStopEditingEventHandler a)
+		public void add_BeforeStopEditing(IEditEvents2_BeforeStopEditingEventHandler handler)
 		{
 			lock (this)
 			{
@@ -310,16 +295,14 @@ namespace ESRI.ArcGIS.Editor
 				{
 					Init();
 				}
-				IEditEvents2_SinkHelper tmp = new IEditEvents2_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(tmp, out cookie);
-				tmp.m_dwCookie = cookie;
-				tmp.m_BeforeStopEditingDelegate = a;
-				m_aEventSinkHelpers.Add(tmp);
+				IEditEvents2_SinkHelper sinkHelper = new IEditEvents2_SinkHelper();
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+				sinkHelper.m_BeforeStopEditingDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 
-		public void remove_BeforeStopEditing(IEditEvents2_BeforeStopEditingEventHandler a)
+		public void remove_BeforeStopEditing(IEditEvents2_BeforeStopEditingEventHandler handler)
 		{
 			lock (this)
 			{
@@ -329,11 +312,11 @@ namespace ESRI.ArcGIS.Editor
 					int index = 0;
 					do
 					{
-						IEditEvents2_SinkHelper tmp = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
-						if (tmp.m_BeforeStopEditingDelegate != null && tmp.m_BeforeStopEditingDelegate.Equals(a))
+						IEditEvents2_SinkHelper sinkHelper = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_BeforeStopEditingDelegate != null && sinkHelper.m_BeforeStopEditingDelegate.Equals(handler))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -349,7 +332,7 @@ namespace ESRI.ArcGIS.Editor
 			}
 		}
 
-		public void add_OnVertexDeleted(IEditEvents2_OnVertexDeletedEventHandler a)
+		public void add_OnVertexDeleted(IEditEvents2_OnVertexDeletedEventHandler handler)
 		{
 			lock (this)
 			{
@@ -357,16 +340,14 @@ namespace ESRI.ArcGIS.Editor
 				{
 					Init();
 				}
-				IEditEvents2_SinkHelper tmp = new IEditEvents2_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(tmp, out cookie);
-				tmp.m_dwCookie = cookie;
-				tmp.m_OnVertexDeletedDelegate = a;
-				m_aEventSinkHelpers.Add(tmp);
+				IEditEvents2_SinkHelper sinkHelper = new IEditEvents2_SinkHelper();
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+				sinkHelper.m_OnVertexDeletedDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 
-		public void remove_OnVertexDeleted(IEditEvents2_OnVertexDeletedEventHandler a)
+		public void remove_OnVertexDeleted(IEditEvents2_OnVertexDeletedEventHandler handler)
 		{
 			lock (this)
 			{
@@ -376,11 +357,11 @@ namespace ESRI.ArcGIS.Editor
 					int index = 0;
 					do
 					{
-						IEditEvents2_SinkHelper tmp = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
-						if (tmp.m_OnVertexDeletedDelegate != null && tmp.m_OnVertexDeletedDelegate.Equals(a))
+						IEditEvents2_SinkHelper sinkHelper = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_OnVertexDeletedDelegate != null && sinkHelper.m_OnVertexDeletedDelegate.Equals(handler))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -396,7 +377,7 @@ namespace ESRI.ArcGIS.Editor
 			}
 		}
 
-		public void add_OnVertexAdded(IEditEvents2_OnVertexAddedEventHandler a)
+		public void add_OnVertexAdded(IEditEvents2_OnVertexAddedEventHandler handler)
 		{
 			lock (this)
 			{
@@ -404,16 +385,14 @@ namespace ESRI.ArcGIS.Editor
 				{
 					Init();
 				}
-				IEditEvents2_SinkHelper tmp = new IEditEvents2_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(tmp, out cookie);
-				tmp.m_dwCookie = cookie;
-				tmp.m_OnVertexAddedDelegate = a;
-				m_aEventSinkHelpers.Add(tmp);
+				IEditEvents2_SinkHelper sinkHelper = new IEditEvents2_SinkHelper();
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+				sinkHelper.m_OnVertexAddedDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 
-		public void remove_OnVertexAdded(IEditEvents2_OnVertexAddedEventHandler a)
+		public void remove_OnVertexAdded(IEditEvents2_OnVertexAddedEventHandler handler)
 		{
 			lock (this)
 			{
@@ -423,11 +402,11 @@ namespace ESRI.ArcGIS.Editor
 					int index = 0;
 					do
 					{
-						IEditEvents2_SinkHelper tmp = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
-						if (tmp.m_OnVertexAddedDelegate != null && tmp.m_OnVertexAddedDelegate.Equals(a))
+						IEditEvents2_SinkHelper sinkHelper = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_OnVertexAddedDelegate != null && sinkHelper.m_OnVertexAddedDelegate.Equals(handler))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -443,7 +422,7 @@ namespace ESRI.ArcGIS.Editor
 			}
 		}
 
-		public void add_OnVertexMoved(IEditEvents2_OnVertexMovedEventHandler a)
+		public void add_OnVertexMoved(IEditEvents2_OnVertexMovedEventHandler handler)
 		{
 			lock (this)
 			{
@@ -451,16 +430,14 @@ namespace ESRI.ArcGIS.Editor
 				{
 					Init();
 				}
-				IEditEvents2_SinkHelper tmp = new IEditEvents2_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(tmp, out cookie);
-				tmp.m_dwCookie = cookie;
-				tmp.m_OnVertexMovedDelegate = a;
-				m_aEventSinkHelpers.Add(tmp);
+				IEditEvents2_SinkHelper sinkHelper = new IEditEvents2_SinkHelper();
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+				sinkHelper.m_OnVertexMovedDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 
-		public void remove_OnVertexMoved(IEditEvents2_OnVertexMovedEventHandler a)
+		public void remove_OnVertexMoved(IEditEvents2_OnVertexMovedEventHandler handler)
 		{
 			lock (this)
 			{
@@ -470,11 +447,11 @@ namespace ESRI.ArcGIS.Editor
 					int index = 0;
 					do
 					{
-						IEditEvents2_SinkHelper tmp = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
-						if (tmp.m_OnVertexMovedDelegate != null && tmp.m_OnVertexMovedDelegate.Equals(a))
+						IEditEvents2_SinkHelper sinkHelper = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_OnVertexMovedDelegate != null && sinkHelper.m_OnVertexMovedDelegate.Equals(handler))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -490,7 +467,7 @@ namespace ESRI.ArcGIS.Editor
 			}
 		}
 
-		public void add_OnCurrentZChanged(IEditEvents2_OnCurrentZChangedEventHandler a)
+		public void add_OnCurrentZChanged(IEditEvents2_OnCurrentZChangedEventHandler handler)
 		{
 			lock (this)
 			{
@@ -498,16 +475,14 @@ namespace ESRI.ArcGIS.Editor
 				{
 					Init();
 				}
-				IEditEvents2_SinkHelper tmp = new IEditEvents2_SinkHelper();
-				int cookie = 0;
-				m_ConnectionPoint.Advise(tmp, out cookie);
-				tmp.m_dwCookie = cookie;
-				tmp.m_OnCurrentZChangedDelegate = a;
-				m_aEventSinkHelpers.Add(tmp);
+				IEditEvents2_SinkHelper sinkHelper = new IEditEvents2_SinkHelper();
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+				sinkHelper.m_OnCurrentZChangedDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 
-		public void remove_OnCurrentZChanged(IEditEvents2_OnCurrentZChangedEventHandler a)
+		public void remove_OnCurrentZChanged(IEditEvents2_OnCurrentZChangedEventHandler handler)
 		{
 			lock (this)
 			{
@@ -517,11 +492,11 @@ namespace ESRI.ArcGIS.Editor
 					int index = 0;
 					do
 					{
-						IEditEvents2_SinkHelper tmp = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
-						if (tmp.m_OnCurrentZChangedDelegate != null && tmp.m_OnCurrentZChangedDelegate.Equals(a))
+						IEditEvents2_SinkHelper sinkHelper = (IEditEvents2_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_OnCurrentZChangedDelegate != null && sinkHelper.m_OnCurrentZChangedDelegate.Equals(handler))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if (count <= 1)
 							{
 								Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -540,9 +515,9 @@ namespace ESRI.ArcGIS.Editor
 		/// Nothing is connected here; the first add does that. A source that is not a connection
 		/// point container throws InvalidCastException.
 		/// </summary>
-		public IEditEvents2_EventProvider(object a)
+		public IEditEvents2_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)a;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		/// <summary>

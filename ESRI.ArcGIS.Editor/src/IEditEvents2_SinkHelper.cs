@@ -58,28 +58,28 @@ namespace ESRI.ArcGIS.Editor
 				m_OnAbortDelegate();
 		}
 
-		public void BeforeStopEditing(bool a)
+		public void BeforeStopEditing(bool save)
 		{
 			if (m_BeforeStopEditingDelegate != null)
-				m_BeforeStopEditingDelegate(a);
+				m_BeforeStopEditingDelegate(save);
 		}
 
-		public void OnVertexDeleted(ESRI.ArcGIS.Geometry.IPoint a)
+		public void OnVertexDeleted(ESRI.ArcGIS.Geometry.IPoint point)
 		{
 			if (m_OnVertexDeletedDelegate != null)
-				m_OnVertexDeletedDelegate(a);
+				m_OnVertexDeletedDelegate(point);
 		}
 
-		public void OnVertexAdded(ESRI.ArcGIS.Geometry.IPoint a)
+		public void OnVertexAdded(ESRI.ArcGIS.Geometry.IPoint point)
 		{
 			if (m_OnVertexAddedDelegate != null)
-				m_OnVertexAddedDelegate(a);
+				m_OnVertexAddedDelegate(point);
 		}
 
-		public void OnVertexMoved(ESRI.ArcGIS.Geometry.IPoint a)
+		public void OnVertexMoved(ESRI.ArcGIS.Geometry.IPoint point)
 		{
 			if (m_OnVertexMovedDelegate != null)
-				m_OnVertexMovedDelegate(a);
+				m_OnVertexMovedDelegate(point);
 		}
 
 		public void OnCurrentZChanged()

@@ -17,17 +17,13 @@ namespace ESRI.ArcGIS.Editor
 		/// </summary>
 		private void Init()
 		{
-			UCOMIConnectionPoint tmp;
-			Guid tmpGuid;
-			// Interface ID of the connection point, in the byte order that Guid(byte[]) expects.
-			byte[] tmpBytes = new byte[16] {83, 234, 34, 201, 79, 99, 66, 64, 155, 190, 209, 164, 133, 231, 210, 101};
-			tmpGuid = new Guid(tmpBytes);
-			m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tmp);
-			m_ConnectionPoint = tmp;
+			// The interface ID of the connection point.
+			Guid sourceIid = typeof(IEditEvents3).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref sourceIid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
-		public void add_BeforeDrawSketch(IEditEvents3_BeforeDrawSketchEventHandler a)
+		public void add_BeforeDrawSketch(IEditEvents3_BeforeDrawSketchEventHandler handler)
 		{
 			lock (this)
 			{
@@ -35,18 +31,16 @@ namespace ESRI.ArcGIS.Editor
 				{
 					Init();
 				}
-				IEditEvents3_SinkHelper tmp = new IEditEvents3_SinkHelper();
-				int cookie = 0;
+				IEditEvents3_SinkHelper sinkHelper = new IEditEvents3_SinkHelper();
 				// Each subscription gets its own helper and cookie. If Advise fails, nothing is
 				// added to the list.
-				m_ConnectionPoint.Advise(tmp, out cookie);
-				tmp.m_dwCookie = cookie;
-				tmp.m_BeforeDrawSketchDelegate = a;
-				m_aEventSinkHelpers.Add(tmp);
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+				sinkHelper.m_BeforeDrawSketchDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 
-		public void remove_BeforeDrawSketch(IEditEvents3_BeforeDrawSketchEventHandler a)
+		public void remove_BeforeDrawSketch(IEditEvents3_BeforeDrawSketchEventHandler handler)
 		{
 			lock (this)
 			{
@@ -58,11 +52,11 @@ namespace ESRI.ArcGIS.Editor
 					int index = 0;
 					do
 					{
-						IEditEvents3_SinkHelper tmp = (IEditEvents3_SinkHelper)m_aEventSinkHelpers[index];
-						if (tmp.m_BeforeDrawSketchDelegate != null && tmp.m_BeforeDrawSketchDelegate.Equals(a))
+						IEditEvents3_SinkHelper sinkHelper = (IEditEvents3_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_BeforeDrawSketchDelegate != null && sinkHelper.m_BeforeDrawSketchDelegate.Equals(handler))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							// The removed helper was the last one, so the connection point is
 							// released. The next add runs Init again.
 							if (count <= 1)
@@ -79,9 +73,9 @@ namespace ESRI.ArcGIS.Editor
 				}
 			}
 		}
-		public IEditEvents3_EventProvider(object a)
+		public IEditEvents3_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)a;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void Dispose()

@@ -13,10 +13,10 @@ namespace ESRI.ArcGIS.Editor
 		public IEditEvents3_BeforeDrawSketchEventHandler m_BeforeDrawSketchDelegate;
 		public int m_dwCookie;
 
-		public void BeforeDrawSketch(ESRI.ArcGIS.Display.IDisplay a)
+		public void BeforeDrawSketch(ESRI.ArcGIS.Display.IDisplay pDpy)
 		{
 			if (m_BeforeDrawSketchDelegate != null)
-				m_BeforeDrawSketchDelegate(a);
+				m_BeforeDrawSketchDelegate(pDpy);
 		}
 		internal IEditEvents3_SinkHelper()
 		{

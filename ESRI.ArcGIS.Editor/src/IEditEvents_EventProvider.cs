@@ -166,15 +166,12 @@ namespace ESRI.ArcGIS.Editor
 		/// </summary>
 		private void Init()
 		{
-			UCOMIConnectionPoint pCP;
 			// The interface ID of the event interface whose connection point is looked up.
-			Guid tmp_UCOMIConnectionPoint_IID = new Guid( new byte[] {
-				0x13, 0x69, 0x27, 0x44, 0xc1, 0x98, 0xd1, 0x11, 0x84, 0x64, 0x0, 0x0, 0xf8, 0x75, 0xb9, 0xc6 } );
+			Guid sourceIid = typeof(IEditEvents).GUID;
 
 			// If the container has no connection point for this ID, the call fails and the add
 			// throws before any helper is created or stored.
-			m_ConnectionPointContainer.FindConnectionPoint( ref tmp_UCOMIConnectionPoint_IID, out pCP );
-			m_ConnectionPoint     = (UCOMIConnectionPoint) pCP;
+			m_ConnectionPointContainer.FindConnectionPoint( ref sourceIid, out m_ConnectionPoint );
 			// A fresh list on every Init. Helpers from before a release are already unadvised and
 			// dropped.
 			m_aEventSinkHelpers   = new System.Collections.ArrayList();
@@ -195,11 +192,9 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
 							// Advise happens before the delegate is set. An event the host fires
 							// in between reaches a helper whose slot is still null and is skipped.
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_OnDeleteFeatureDelegate = handler;
 							// Adding the same handler twice creates two helpers and two cookies,
 							// so the handler runs twice per event until it is removed twice.
@@ -265,9 +260,7 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_OnChangeFeatureDelegate = handler;
 							this.m_aEventSinkHelpers.Add( sinkHelper );
 						  }
@@ -308,9 +301,7 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_OnCreateFeatureDelegate = handler;
 							this.m_aEventSinkHelpers.Add( sinkHelper );
 						  }
@@ -347,9 +338,7 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_OnRedoDelegate = handler;
 							this.m_aEventSinkHelpers.Add( sinkHelper );
 						  }
@@ -386,9 +375,7 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_OnUndoDelegate = handler;
 							this.m_aEventSinkHelpers.Add( sinkHelper );
 						  }
@@ -425,9 +412,7 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_OnConflictsDetectedDelegate = handler;
 							this.m_aEventSinkHelpers.Add( sinkHelper );
 						  }
@@ -468,9 +453,7 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_OnStopEditingDelegate = handler;
 							this.m_aEventSinkHelpers.Add( sinkHelper );
 						  }
@@ -507,9 +490,7 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_OnStartEditingDelegate = handler;
 							this.m_aEventSinkHelpers.Add( sinkHelper );
 						  }
@@ -550,9 +531,7 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_AfterDrawSketchDelegate = handler;
 							this.m_aEventSinkHelpers.Add( sinkHelper );
 						  }
@@ -589,9 +568,7 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_OnSketchFinishedDelegate = handler;
 							this.m_aEventSinkHelpers.Add( sinkHelper );
 						  }
@@ -628,9 +605,7 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_OnSketchModifiedDelegate = handler;
 							this.m_aEventSinkHelpers.Add( sinkHelper );
 						  }
@@ -667,9 +642,7 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_OnCurrentTaskChangedDelegate = handler;
 							this.m_aEventSinkHelpers.Add( sinkHelper );
 						  }
@@ -706,9 +679,7 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_OnCurrentLayerChangedDelegate = handler;
 							this.m_aEventSinkHelpers.Add( sinkHelper );
 						  }
@@ -745,9 +716,7 @@ namespace ESRI.ArcGIS.Editor
 							if( this.m_ConnectionPoint == null )
 							  this.Init();
 							IEditEvents_SinkHelper sinkHelper = new IEditEvents_SinkHelper();
-							Int32 dwCookie = 0;
-							m_ConnectionPoint.Advise( sinkHelper, out dwCookie );
-							sinkHelper.m_dwCookie = dwCookie;
+							m_ConnectionPoint.Advise( sinkHelper, out sinkHelper.m_dwCookie );
 							sinkHelper.m_OnSelectionChangedDelegate = handler;
 							this.m_aEventSinkHelpers.Add( sinkHelper );
 						  }

@@ -21,12 +21,10 @@ namespace ESRI.ArcGIS.Editor
 		/// </summary>
 		private void Init()
 		{
-			UCOMIConnectionPoint pConnectionPoint = null;
 			// This is the IID of the edit-tool event interface, which the COM source looks up by
 			// this exact value.
-			Guid guid = new Guid ( new byte[] {0x7a, 0xbb, 0xc9, 0x20, 0x35, 0x20, 0x54, 0x44, 0xa1, 0x7b, 0xa8, 0x12, 0xb6, 0xe4, 0x00, 0xb6});
-			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out pConnectionPoint);
-			m_ConnectionPoint = (UCOMIConnectionPoint) pConnectionPoint;
+			Guid sourceIid = typeof(IEditToolEvents).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref sourceIid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
@@ -41,11 +39,9 @@ namespace ESRI.ArcGIS.Editor
 						Init();
 
 					IEditToolEvents_SinkHelper sinkHelper = new IEditToolEvents_SinkHelper();
-					int cookie = 0;
 					// The cookie from Advise is the only handle Unadvise accepts, so it is kept on
 					// the sink.
-					m_ConnectionPoint.Advise(sinkHelper, out cookie);
-					sinkHelper.m_dwCookie = cookie;
+					m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 					sinkHelper.m_OnFinishMoveDelegate = value;
 					m_aEventSinkHelpers.Add(sinkHelper);
 				}
@@ -100,9 +96,7 @@ namespace ESRI.ArcGIS.Editor
 						Init();
 
 					IEditToolEvents_SinkHelper sinkHelper = new IEditToolEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(sinkHelper, out cookie);
-					sinkHelper.m_dwCookie = cookie;
+					m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 					sinkHelper.m_OnMoveDelegate = value;
 					m_aEventSinkHelpers.Add(sinkHelper);
 				}
@@ -153,9 +147,7 @@ namespace ESRI.ArcGIS.Editor
 						Init();
 
 					IEditToolEvents_SinkHelper sinkHelper = new IEditToolEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(sinkHelper, out cookie);
-					sinkHelper.m_dwCookie = cookie;
+					m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 					sinkHelper.m_OnBeginMoveDelegate = value;
 					m_aEventSinkHelpers.Add(sinkHelper);
 				}

@@ -17,17 +17,13 @@ namespace ESRI.ArcGIS.Editor
 		/// </summary>
 		private void Init()
 		{
-			UCOMIConnectionPoint tmp;
-			Guid tmpGuid;
-			// Interface ID of the connection point, in the byte order that Guid(byte[]) expects.
-			byte[] tmpBytes = new byte[16] {17, 19, 225, 7, 21, 214, 209, 17, 162, 27, 8, 0, 9, 182, 242, 43};
-			tmpGuid = new Guid(tmpBytes);
-			m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tmp);
-			m_ConnectionPoint = tmp;
+			// The interface ID of the connection point.
+			Guid sourceIid = typeof(ESRI.ArcGIS.Carto.ISelectionEvents).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref sourceIid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
-		public void add_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler a)
+		public void add_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler handler)
 		{
 			lock (this)
 			{
@@ -35,18 +31,16 @@ namespace ESRI.ArcGIS.Editor
 				{
 					Init();
 				}
-				ISelectionEvents_SinkHelper tmp = new ISelectionEvents_SinkHelper();
-				int cookie = 0;
+				ISelectionEvents_SinkHelper sinkHelper = new ISelectionEvents_SinkHelper();
 				// Each subscription is advised separately with its own cookie. A failed Advise
 				// adds nothing to the list.
-				m_ConnectionPoint.Advise(tmp, out cookie);
-				tmp.m_dwCookie = cookie;
-				tmp.m_SelectionChangedDelegate = a;
-				m_aEventSinkHelpers.Add(tmp);
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+				sinkHelper.m_SelectionChangedDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 		}
 
-		public void remove_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler a)
+		public void remove_SelectionChanged(ISelectionEvents_SelectionChangedEventHandler handler)
 		{
 			lock (this)
 			{
@@ -58,11 +52,11 @@ namespace ESRI.ArcGIS.Editor
 					int index = 0;
 					do
 					{
-						ISelectionEvents_SinkHelper tmp = (ISelectionEvents_SinkHelper)m_aEventSinkHelpers[index];
-						if (tmp.m_SelectionChangedDelegate != null && tmp.m_SelectionChangedDelegate.Equals(a))
+						ISelectionEvents_SinkHelper sinkHelper = (ISelectionEvents_SinkHelper)m_aEventSinkHelpers[index];
+						if (sinkHelper.m_SelectionChangedDelegate != null && sinkHelper.m_SelectionChangedDelegate.Equals(handler))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tmp.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							// The removed helper was the last one, so the connection point is
 							// released and the list dropped until the next add.
 							if (count <= 1)
@@ -79,9 +73,9 @@ namespace ESRI.ArcGIS.Editor
 				}
 			}
 		}
-		public ISelectionEvents_EventProvider(object a)
+		public ISelectionEvents_EventProvider(object container)
 		{
-			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)a;
+			m_ConnectionPointContainer = (UCOMIConnectionPointContainer)container;
 		}
 
 		public void Dispose()

@@ -34,7 +34,7 @@ namespace ESRI.ArcGIS.Editor
 		{
 			// The cast to object makes this a plain reference test. A null delegate means this
 			// helper serves another event, so the call is dropped.
-			if((object)m_OnPositionChangedDelegate != null)
+			if(m_OnPositionChangedDelegate != null)
 			{
 				m_OnPositionChangedDelegate();
 				return;
@@ -42,7 +42,7 @@ namespace ESRI.ArcGIS.Editor
 		}
 		public void OnDeactivate()
 		{
-			if((object)m_OnDeactivateDelegate != null)
+			if(m_OnDeactivateDelegate != null)
 			{
 				m_OnDeactivateDelegate();
 				return;
@@ -50,7 +50,7 @@ namespace ESRI.ArcGIS.Editor
 		}
 		public void OnActivate()
 		{
-			if((object)m_OnActivateDelegate != null)
+			if(m_OnActivateDelegate != null)
 			{
 				m_OnActivateDelegate();
 				return;
@@ -58,7 +58,7 @@ namespace ESRI.ArcGIS.Editor
 		}
 		public void OnSetFinishPoint()
 		{
-			if((object)m_OnSetFinishPointDelegate != null)
+			if(m_OnSetFinishPointDelegate != null)
 			{
 				m_OnSetFinishPointDelegate();
 				return;
@@ -66,7 +66,7 @@ namespace ESRI.ArcGIS.Editor
 		}
 		public void OnSetStartPoint()
 		{
-			if((object)m_OnSetStartPointDelegate != null)
+			if(m_OnSetStartPointDelegate != null)
 			{
 				m_OnSetStartPointDelegate();
 				return;
@@ -74,7 +74,7 @@ namespace ESRI.ArcGIS.Editor
 		}
 		public void OnLoadTraverse()
 		{
-			if((object)m_OnLoadTraverseDelegate != null)
+			if(m_OnLoadTraverseDelegate != null)
 			{
 				m_OnLoadTraverseDelegate();
 				return;
@@ -82,7 +82,7 @@ namespace ESRI.ArcGIS.Editor
 		}
 		public void OnAddCourse()
 		{
-			if((object)m_OnAddCourseDelegate != null)
+			if(m_OnAddCourseDelegate != null)
 			{
 				m_OnAddCourseDelegate();
 				return;
@@ -90,7 +90,7 @@ namespace ESRI.ArcGIS.Editor
 		}
 		public void OnChangeCurveDirectionType()
 		{
-			if((object)m_OnChangeCurveDirectionTypeDelegate != null)
+			if(m_OnChangeCurveDirectionTypeDelegate != null)
 			{
 				m_OnChangeCurveDirectionTypeDelegate();
 				return;
@@ -98,7 +98,7 @@ namespace ESRI.ArcGIS.Editor
 		}
 		public void OnChangeTurnDirection()
 		{
-			if((object)m_OnChangeTurnDirectionDelegate != null)
+			if(m_OnChangeTurnDirectionDelegate != null)
 			{
 				m_OnChangeTurnDirectionDelegate();
 				return;
@@ -107,25 +107,25 @@ namespace ESRI.ArcGIS.Editor
 		/// <summary>
 		/// The int argument goes to the handler unchanged.
 		/// </summary>
-		public void OnChangeCurveParameter(int a)
+		public void OnChangeCurveParameter(int parameter)
 		{
-			if((object)m_OnChangeCurveParameterDelegate != null)
+			if(m_OnChangeCurveParameterDelegate != null)
 			{
-				m_OnChangeCurveParameterDelegate(a);
+				m_OnChangeCurveParameterDelegate(parameter);
 				return;
 			}
 		}
-		public void OnSetFocusToMeasure(int a)
+		public void OnSetFocusToMeasure(int measure)
 		{
-			if((object)m_OnSetFocusToMeasureDelegate != null)
+			if(m_OnSetFocusToMeasureDelegate != null)
 			{
-				m_OnSetFocusToMeasureDelegate(a);
+				m_OnSetFocusToMeasureDelegate(measure);
 				return;
 			}
 		}
 		public void OnChangeCourseType()
 		{
-			if((object)m_OnChangeCourseTypeDelegate != null)
+			if(m_OnChangeCourseTypeDelegate != null)
 			{
 				m_OnChangeCourseTypeDelegate();
 				return;
@@ -163,14 +163,11 @@ namespace ESRI.ArcGIS.Editor
 		private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
 		private void Init()
 		{
-			System.Runtime.InteropServices.UCOMIConnectionPoint tempConnectionPoint = null;
 			// Id of the outgoing event interface whose connection point is requested.
-			// FindConnectionPoint matches on these exact bytes.
-			System.Guid tempid = new System.Guid(new byte[]{79,151,47,230,186,210,13,70,188,142,214,169,76,121,63,119});
+			System.Guid sourceIid = typeof(ITraverseWindowEvents).GUID;
 			// The UCOM wrapper turns a failing HRESULT into an exception. In that case
 			// m_ConnectionPoint stays null and no helper is advised.
-			m_ConnectionPointContainer.FindConnectionPoint(ref tempid,out tempConnectionPoint);
-			m_ConnectionPoint = (System.Runtime.InteropServices.UCOMIConnectionPoint)(tempConnectionPoint);
+			m_ConnectionPointContainer.FindConnectionPoint(ref sourceIid,out m_ConnectionPoint);
 			// Init runs only while m_ConnectionPoint is null, and removing the last handler has
 			// already dropped the old list, so a fresh one is started here.
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -185,22 +182,20 @@ namespace ESRI.ArcGIS.Editor
 				{
 					// The connection point is looked up on the first add, and again after the last
 					// handler was removed, because removal sets it to null.
-					if((object)m_ConnectionPoint == null)
+					if(m_ConnectionPoint == null)
 					{
 						Init();
 					}
 					// There is one helper per subscribed handler, each with its own cookie. Only
 					// this event's delegate field is set, so the helper ignores every other
 					// notification.
-					ITraverseWindowEvents_SinkHelper tempSinkHelper = new ITraverseWindowEvents_SinkHelper();
-					int cookie = 0;
+					ITraverseWindowEvents_SinkHelper sinkHelper = new ITraverseWindowEvents_SinkHelper();
 					// The helper is advised before its delegate is stored. The null checks in the
 					// helper make any notification arriving in that gap a no-op.
-					m_ConnectionPoint.Advise(tempSinkHelper,out cookie);
 					// The cookie is kept on the helper because Unadvise needs exactly this value.
-					tempSinkHelper.m_dwCookie = cookie;
-					tempSinkHelper.m_OnPositionChangedDelegate = value;
-					m_aEventSinkHelpers.Add(tempSinkHelper);
+					m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
+					sinkHelper.m_OnPositionChangedDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -212,14 +207,14 @@ namespace ESRI.ArcGIS.Editor
 					// connection point stays advised.
 					for(int index = 0;index < eventSinkCount;++index)
 					{
-						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
+						ITraverseWindowEvents_SinkHelper sinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
 						// Equals on a delegate compares target and method, so a different delegate
 						// instance for the same method and object still matches. Only the first
 						// matching helper is removed, so a handler added twice needs two removes.
-						if((object)tempSinkHelper.m_OnPositionChangedDelegate != null && ((MulticastDelegate)tempSinkHelper.m_OnPositionChangedDelegate).Equals(value))
+						if(sinkHelper.m_OnPositionChangedDelegate != null && sinkHelper.m_OnPositionChangedDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							// eventSinkCount was read before RemoveAt, so 1 here means the list is
 							// now empty. The connection point is released and both fields are
 							// cleared, so the next add runs Init again.
@@ -246,16 +241,14 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					if((object)m_ConnectionPoint == null)
+					if(m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					ITraverseWindowEvents_SinkHelper tempSinkHelper = new ITraverseWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(tempSinkHelper,out cookie);
-					tempSinkHelper.m_dwCookie = cookie;
-					tempSinkHelper.m_OnDeactivateDelegate = value;
-					m_aEventSinkHelpers.Add(tempSinkHelper);
+					ITraverseWindowEvents_SinkHelper sinkHelper = new ITraverseWindowEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
+					sinkHelper.m_OnDeactivateDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -265,11 +258,11 @@ namespace ESRI.ArcGIS.Editor
 					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
-						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
-						if((object)tempSinkHelper.m_OnDeactivateDelegate != null && ((MulticastDelegate)tempSinkHelper.m_OnDeactivateDelegate).Equals(value))
+						ITraverseWindowEvents_SinkHelper sinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
+						if(sinkHelper.m_OnDeactivateDelegate != null && sinkHelper.m_OnDeactivateDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if(eventSinkCount == 1)
 							{
 								System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -291,16 +284,14 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					if((object)m_ConnectionPoint == null)
+					if(m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					ITraverseWindowEvents_SinkHelper tempSinkHelper = new ITraverseWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(tempSinkHelper,out cookie);
-					tempSinkHelper.m_dwCookie = cookie;
-					tempSinkHelper.m_OnActivateDelegate = value;
-					m_aEventSinkHelpers.Add(tempSinkHelper);
+					ITraverseWindowEvents_SinkHelper sinkHelper = new ITraverseWindowEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
+					sinkHelper.m_OnActivateDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -310,11 +301,11 @@ namespace ESRI.ArcGIS.Editor
 					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
-						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
-						if((object)tempSinkHelper.m_OnActivateDelegate != null && ((MulticastDelegate)tempSinkHelper.m_OnActivateDelegate).Equals(value))
+						ITraverseWindowEvents_SinkHelper sinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
+						if(sinkHelper.m_OnActivateDelegate != null && sinkHelper.m_OnActivateDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if(eventSinkCount == 1)
 							{
 								System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -336,16 +327,14 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					if((object)m_ConnectionPoint == null)
+					if(m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					ITraverseWindowEvents_SinkHelper tempSinkHelper = new ITraverseWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(tempSinkHelper,out cookie);
-					tempSinkHelper.m_dwCookie = cookie;
-					tempSinkHelper.m_OnSetFinishPointDelegate = value;
-					m_aEventSinkHelpers.Add(tempSinkHelper);
+					ITraverseWindowEvents_SinkHelper sinkHelper = new ITraverseWindowEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
+					sinkHelper.m_OnSetFinishPointDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -355,11 +344,11 @@ namespace ESRI.ArcGIS.Editor
 					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
-						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
-						if((object)tempSinkHelper.m_OnSetFinishPointDelegate != null && ((MulticastDelegate)tempSinkHelper.m_OnSetFinishPointDelegate).Equals(value))
+						ITraverseWindowEvents_SinkHelper sinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
+						if(sinkHelper.m_OnSetFinishPointDelegate != null && sinkHelper.m_OnSetFinishPointDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if(eventSinkCount == 1)
 							{
 								System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -381,16 +370,14 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					if((object)m_ConnectionPoint == null)
+					if(m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					ITraverseWindowEvents_SinkHelper tempSinkHelper = new ITraverseWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(tempSinkHelper,out cookie);
-					tempSinkHelper.m_dwCookie = cookie;
-					tempSinkHelper.m_OnSetStartPointDelegate = value;
-					m_aEventSinkHelpers.Add(tempSinkHelper);
+					ITraverseWindowEvents_SinkHelper sinkHelper = new ITraverseWindowEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
+					sinkHelper.m_OnSetStartPointDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -400,11 +387,11 @@ namespace ESRI.ArcGIS.Editor
 					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
-						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
-						if((object)tempSinkHelper.m_OnSetStartPointDelegate != null && ((MulticastDelegate)tempSinkHelper.m_OnSetStartPointDelegate).Equals(value))
+						ITraverseWindowEvents_SinkHelper sinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
+						if(sinkHelper.m_OnSetStartPointDelegate != null && sinkHelper.m_OnSetStartPointDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if(eventSinkCount == 1)
 							{
 								System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -426,16 +413,14 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					if((object)m_ConnectionPoint == null)
+					if(m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					ITraverseWindowEvents_SinkHelper tempSinkHelper = new ITraverseWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(tempSinkHelper,out cookie);
-					tempSinkHelper.m_dwCookie = cookie;
-					tempSinkHelper.m_OnLoadTraverseDelegate = value;
-					m_aEventSinkHelpers.Add(tempSinkHelper);
+					ITraverseWindowEvents_SinkHelper sinkHelper = new ITraverseWindowEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
+					sinkHelper.m_OnLoadTraverseDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -445,11 +430,11 @@ namespace ESRI.ArcGIS.Editor
 					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
-						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
-						if((object)tempSinkHelper.m_OnLoadTraverseDelegate != null && ((MulticastDelegate)tempSinkHelper.m_OnLoadTraverseDelegate).Equals(value))
+						ITraverseWindowEvents_SinkHelper sinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
+						if(sinkHelper.m_OnLoadTraverseDelegate != null && sinkHelper.m_OnLoadTraverseDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if(eventSinkCount == 1)
 							{
 								System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -471,16 +456,14 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					if((object)m_ConnectionPoint == null)
+					if(m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					ITraverseWindowEvents_SinkHelper tempSinkHelper = new ITraverseWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(tempSinkHelper,out cookie);
-					tempSinkHelper.m_dwCookie = cookie;
-					tempSinkHelper.m_OnAddCourseDelegate = value;
-					m_aEventSinkHelpers.Add(tempSinkHelper);
+					ITraverseWindowEvents_SinkHelper sinkHelper = new ITraverseWindowEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
+					sinkHelper.m_OnAddCourseDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -490,11 +473,11 @@ namespace ESRI.ArcGIS.Editor
 					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
-						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
-						if((object)tempSinkHelper.m_OnAddCourseDelegate != null && ((MulticastDelegate)tempSinkHelper.m_OnAddCourseDelegate).Equals(value))
+						ITraverseWindowEvents_SinkHelper sinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
+						if(sinkHelper.m_OnAddCourseDelegate != null && sinkHelper.m_OnAddCourseDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if(eventSinkCount == 1)
 							{
 								System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -516,16 +499,14 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					if((object)m_ConnectionPoint == null)
+					if(m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					ITraverseWindowEvents_SinkHelper tempSinkHelper = new ITraverseWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(tempSinkHelper,out cookie);
-					tempSinkHelper.m_dwCookie = cookie;
-					tempSinkHelper.m_OnChangeCurveDirectionTypeDelegate = value;
-					m_aEventSinkHelpers.Add(tempSinkHelper);
+					ITraverseWindowEvents_SinkHelper sinkHelper = new ITraverseWindowEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
+					sinkHelper.m_OnChangeCurveDirectionTypeDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -535,11 +516,11 @@ namespace ESRI.ArcGIS.Editor
 					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
-						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
-						if((object)tempSinkHelper.m_OnChangeCurveDirectionTypeDelegate != null && ((MulticastDelegate)tempSinkHelper.m_OnChangeCurveDirectionTypeDelegate).Equals(value))
+						ITraverseWindowEvents_SinkHelper sinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
+						if(sinkHelper.m_OnChangeCurveDirectionTypeDelegate != null && sinkHelper.m_OnChangeCurveDirectionTypeDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if(eventSinkCount == 1)
 							{
 								System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -561,16 +542,14 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					if((object)m_ConnectionPoint == null)
+					if(m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					ITraverseWindowEvents_SinkHelper tempSinkHelper = new ITraverseWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(tempSinkHelper,out cookie);
-					tempSinkHelper.m_dwCookie = cookie;
-					tempSinkHelper.m_OnChangeTurnDirectionDelegate = value;
-					m_aEventSinkHelpers.Add(tempSinkHelper);
+					ITraverseWindowEvents_SinkHelper sinkHelper = new ITraverseWindowEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
+					sinkHelper.m_OnChangeTurnDirectionDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -580,11 +559,11 @@ namespace ESRI.ArcGIS.Editor
 					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
-						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
-						if((object)tempSinkHelper.m_OnChangeTurnDirectionDelegate != null && ((MulticastDelegate)tempSinkHelper.m_OnChangeTurnDirectionDelegate).Equals(value))
+						ITraverseWindowEvents_SinkHelper sinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
+						if(sinkHelper.m_OnChangeTurnDirectionDelegate != null && sinkHelper.m_OnChangeTurnDirectionDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if(eventSinkCount == 1)
 							{
 								System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -607,16 +586,14 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					if((object)m_ConnectionPoint == null)
+					if(m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					ITraverseWindowEvents_SinkHelper tempSinkHelper = new ITraverseWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(tempSinkHelper,out cookie);
-					tempSinkHelper.m_dwCookie = cookie;
-					tempSinkHelper.m_OnChangeCurveParameterDelegate = value;
-					m_aEventSinkHelpers.Add(tempSinkHelper);
+					ITraverseWindowEvents_SinkHelper sinkHelper = new ITraverseWindowEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
+					sinkHelper.m_OnChangeCurveParameterDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -626,11 +603,11 @@ namespace ESRI.ArcGIS.Editor
 					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
-						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
-						if((object)tempSinkHelper.m_OnChangeCurveParameterDelegate != null && ((MulticastDelegate)tempSinkHelper.m_OnChangeCurveParameterDelegate).Equals(value))
+						ITraverseWindowEvents_SinkHelper sinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
+						if(sinkHelper.m_OnChangeCurveParameterDelegate != null && sinkHelper.m_OnChangeCurveParameterDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if(eventSinkCount == 1)
 							{
 								System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -652,16 +629,14 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					if((object)m_ConnectionPoint == null)
+					if(m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					ITraverseWindowEvents_SinkHelper tempSinkHelper = new ITraverseWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(tempSinkHelper,out cookie);
-					tempSinkHelper.m_dwCookie = cookie;
-					tempSinkHelper.m_OnSetFocusToMeasureDelegate = value;
-					m_aEventSinkHelpers.Add(tempSinkHelper);
+					ITraverseWindowEvents_SinkHelper sinkHelper = new ITraverseWindowEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
+					sinkHelper.m_OnSetFocusToMeasureDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -671,11 +646,11 @@ namespace ESRI.ArcGIS.Editor
 					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
-						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
-						if((object)tempSinkHelper.m_OnSetFocusToMeasureDelegate != null && ((MulticastDelegate)tempSinkHelper.m_OnSetFocusToMeasureDelegate).Equals(value))
+						ITraverseWindowEvents_SinkHelper sinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
+						if(sinkHelper.m_OnSetFocusToMeasureDelegate != null && sinkHelper.m_OnSetFocusToMeasureDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if(eventSinkCount == 1)
 							{
 								System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -697,16 +672,14 @@ namespace ESRI.ArcGIS.Editor
 			{
 				lock(this)
 				{
-					if((object)m_ConnectionPoint == null)
+					if(m_ConnectionPoint == null)
 					{
 						Init();
 					}
-					ITraverseWindowEvents_SinkHelper tempSinkHelper = new ITraverseWindowEvents_SinkHelper();
-					int cookie = 0;
-					m_ConnectionPoint.Advise(tempSinkHelper,out cookie);
-					tempSinkHelper.m_dwCookie = cookie;
-					tempSinkHelper.m_OnChangeCourseTypeDelegate = value;
-					m_aEventSinkHelpers.Add(tempSinkHelper);
+					ITraverseWindowEvents_SinkHelper sinkHelper = new ITraverseWindowEvents_SinkHelper();
+					m_ConnectionPoint.Advise(sinkHelper,out sinkHelper.m_dwCookie);
+					sinkHelper.m_OnChangeCourseTypeDelegate = value;
+					m_aEventSinkHelpers.Add(sinkHelper);
 				}
 			}
 			remove
@@ -716,11 +689,11 @@ namespace ESRI.ArcGIS.Editor
 					int eventSinkCount = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 					for(int index = 0;index < eventSinkCount;++index)
 					{
-						ITraverseWindowEvents_SinkHelper tempSinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
-						if((object)tempSinkHelper.m_OnChangeCourseTypeDelegate != null && ((MulticastDelegate)tempSinkHelper.m_OnChangeCourseTypeDelegate).Equals(value))
+						ITraverseWindowEvents_SinkHelper sinkHelper = (ITraverseWindowEvents_SinkHelper)(m_aEventSinkHelpers[index]);
+						if(sinkHelper.m_OnChangeCourseTypeDelegate != null && sinkHelper.m_OnChangeCourseTypeDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
-							m_ConnectionPoint.Unadvise(tempSinkHelper.m_dwCookie);
+							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 							if(eventSinkCount == 1)
 							{
 								System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
@@ -773,7 +746,7 @@ namespace ESRI.ArcGIS.Editor
 		{
 			// Reference test against null. An unset delegate means this helper serves another
 			// event.
-			if((object)m_OnPositionChangedDelegate != null)
+			if(m_OnPositionChangedDelegate != null)
 			{
 				m_OnPositionChangedDelegate();
 				return;
@@ -781,7 +754,7 @@ namespace ESRI.ArcGIS.Editor
 		}
 		public void OnDeactivate()
 		{
-			if((object)m_OnDeactivateDelegate != null)
+			if(m_OnDeactivateDelegate != null)
 			{
 				m_OnDeactivateDelegate();
 				return;
@@ -789,7 +762,7 @@ namespace ESRI.ArcGIS.Editor
 		}
 		public void OnActivate()
 		{
-			if((object)m_OnActivateDelegate != null)
+			if(m_OnActivateDelegate != null)
 			{
 				m_OnActivateDelegate();
 				return;
@@ -797,7 +770,7 @@ namespace ESRI.ArcGIS.Editor
 		}
 		public void OnSelectionChanged()
 		{
-			if((object)m_OnSelectionChangedDelegate != null)
+			if(m_OnSelectionChangedDelegate != null)
 			{
 				m_OnSelectionChangedDelegate();
 				return;
