@@ -766,8 +766,8 @@ namespace ReprojectionTool
 			
 		DateTime dateTimeNow = System.DateTime.Now;
 		year = dateTimeNow.Year.ToString();
-		month = dateTimeNow.Month.ToString();
-		day = dateTimeNow.Day.ToString();
+		month = dateTimeNow.Month.ToString("00");
+		day = dateTimeNow.Day.ToString("00");
 		TimeSpan timeOfDay  = dateTimeNow.TimeOfDay;
 		timeOfDay.ToString();
 		//Check logfile

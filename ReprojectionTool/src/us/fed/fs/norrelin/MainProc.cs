@@ -920,11 +920,10 @@ namespace us.fed.fs.norrelin
 			string CurYear, CurMonth, CurDay;
 
 			CurYear = DateTime.Now.Year.ToString();
-			CurMonth = DateTime.Now.Month.ToString();
-			CurDay = DateTime.Now.Day.ToString();
+			CurMonth = DateTime.Now.Month.ToString("00");
+			CurDay = DateTime.Now.Day.ToString("00");
 
-			// Year, month and day are joined without zero padding, so month 3 and day 5 add "35"
-			// after the year.
+			// Month and day are zero-padded, as the worker names the log.
 			string SmallDateStr = CurYear + CurMonth + CurDay;
 
 			//check to se if log file exists, if so , then add the log file msg
