@@ -54,7 +54,7 @@ namespace ReprojectionTool
 		ReprojectionWorker m_ReproWorker = null;
 		int m_OriginalLblNetworkHeight = 0;
 		int m_OriginalBtnOKTop = 0;
-		int m_OriginalBtnCancel = 0;
+		int m_OriginalBtnCancelTop = 0;
 		int m_OriginalFormHeight = 0;
 		private System.Windows.Forms.Button btnSpatialDomain;
 		IGeoTransformation m_GeoTrans = null;
@@ -130,7 +130,7 @@ namespace ReprojectionTool
 			lblNetwork.Left = cmbGeoTransformation.Left;
 
 			m_OriginalBtnOKTop = btnOK.Top;
-			m_OriginalBtnCancel = btnCancel.Top;
+			m_OriginalBtnCancelTop = btnCancel.Top;
 			m_OriginalFormHeight = this.Height;
 
 			m_OriginalLblNetworkHeight = lblNetwork.Height;
@@ -545,14 +545,11 @@ namespace ReprojectionTool
 				bool status = gxDialog.DoModalSave(0);
 				if(status)
 				{
-					if(status)
-					{
-						sTempName=gxDialog.FinalLocation.FullName;
-						sName=gxDialog.Name;
-						// The dialog name is given without an extension, so ".mdb" is appended.
-						// For location C:\data and name out this gives C:\data\out.mdb.
-						sAbsoluteFileName=sTempName + @"\" + sName + ".mdb";
-					}
+					sTempName=gxDialog.FinalLocation.FullName;
+					sName=gxDialog.Name;
+					// The dialog name is given without an extension, so ".mdb" is appended.
+					// For location C:\data and name out this gives C:\data\out.mdb.
+					sAbsoluteFileName=sTempName + @"\" + sName + ".mdb";
 				}
 				return sAbsoluteFileName;
 			}
@@ -768,8 +765,6 @@ namespace ReprojectionTool
 		year = dateTimeNow.Year.ToString();
 		month = dateTimeNow.Month.ToString("00");
 		day = dateTimeNow.Day.ToString("00");
-		TimeSpan timeOfDay  = dateTimeNow.TimeOfDay;
-		timeOfDay.ToString();
 		//Check logfile
 		fileName = year+month+day;
 		string fullLogPath = System.IO.Directory.GetParent(txtTarget.Text) + @"\ReproToolLog_" + fileName + "_" + GetTargetGDBName(txtTarget.Text) + ".txt";
@@ -1061,7 +1056,7 @@ namespace ReprojectionTool
 			lblNetwork.Height = 16 * iRange;
 
 			btnOK.Top = m_OriginalBtnOKTop + (16 * iRange);
-			btnCancel.Top = m_OriginalBtnCancel + (16 * iRange);
+			btnCancel.Top = m_OriginalBtnCancelTop + (16 * iRange);
 			this.Height = m_OriginalFormHeight + (16 * iRange);
 
 			string allNetworks = string.Empty;

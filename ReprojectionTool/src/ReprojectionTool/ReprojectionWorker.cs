@@ -326,9 +326,9 @@ namespace ReprojectionTool
 				WorkspaceEdit.StartEditing(true);
                 WorkspaceEdit.StartEditOperation();
 				
-				int ijj=0;
-				int iii=0;
-				int iiiii = 0;
+				int insertsSinceFlush=0;
+				int featuresLoaded=0;
+				int featuresSinceStatus = 0;
 				//search out all the features in the input
 				IFeatureCursor searchFeatureCursor = InFeatCls.Search(null,false);
 				//create a feature buffer and feature cursor to use to populate the features to the output
@@ -354,19 +354,19 @@ namespace ReprojectionTool
 					FeatCursor.InsertFeature(FeatBuff);
 					//flush memory buffer every 50 inserts
 					//clear variable back to zero to restart the counting process
-					if(++ijj == 50){FeatCursor.Flush();ijj = 0;}
+					if(++insertsSinceFlush == 50){FeatCursor.Flush();insertsSinceFlush = 0;}
 					
 					//update the progress message
 					//counter variable
-					iii++;
-					iiiii++;
+					featuresLoaded++;
+					featuresSinceStatus++;
 					// The status message is updated every 20 features. FeatureCount is re-queried
 					// on each update to get the total.
-					if(iiiii == 20)
+					if(featuresSinceStatus == 20)
 					{
-					IDataset ODS = (IDataset) OutFeatCls;
-					SetStatusBarMsg("Loading feature class " + ODS.Name + " " +  iii + " of " + InFeatCls.FeatureCount(null) + " records");
-					iiiii = 0;
+					IDataset OutDS = (IDataset) OutFeatCls;
+					SetStatusBarMsg("Loading feature class " + OutDS.Name + " " +  featuresLoaded + " of " + InFeatCls.FeatureCount(null) + " records");
+					featuresSinceStatus = 0;
 					}
 					
 					//cycle
@@ -400,11 +400,11 @@ namespace ReprojectionTool
                 {
 
                     //get the feature of the input
-                    IGeometry test = (IGeometry)InFeat.Shape;
+                    IGeometry Geom = InFeat.Shape;
                     //do a simple projection
-                    test.Project(m_TargetSpatRef);
+                    Geom.Project(m_TargetSpatRef);
                     //put into the output structure the reprojected feature
-                    OutFeatBuff.Shape = test;
+                    OutFeatBuff.Shape = Geom;
                 }
                 else
                 {
@@ -460,8 +460,7 @@ namespace ReprojectionTool
 			// Get the featureBuffer Fields collection
 			try
 			{
-				IRowBuffer RB = featureBuffer;
-				IFields FieldsBuff = RB.Fields;
+				IFields FieldsBuff = featureBuffer.Fields;
 				IFields InputFields = feature.Fields;
 
 				// Cycle through the featureBuffer fields, setting those it can based on the Feature's internal Fields collection
@@ -775,10 +774,10 @@ namespace ReprojectionTool
 			{
 			double xorigin = 0;
 			double yorigin = 0;
-			double MOut = 0;
+			double xyunits = 0;
             
 			m_TargetSpatRef.SetFalseOriginAndUnits(m_SpatRefUtilities.XMin,m_SpatRefUtilities.YMin,m_SpatRefUtilities.Precision);
-			m_TargetSpatRef.GetFalseOriginAndUnits(ref xorigin,ref yorigin,ref MOut);
+			m_TargetSpatRef.GetFalseOriginAndUnits(ref xorigin,ref yorigin,ref xyunits);
 
 			double xmin = 0;
 			double ymin = 0;
@@ -890,8 +889,7 @@ namespace ReprojectionTool
 				IFeatureClass NewFeatCls = OutFeatDS.CreateFeatureClass(DSetFeatCls.Name,FeatCls.Fields,CLSID,ExtCLSID,
 					esriFeatureType.esriFTSimple,FeatCls.ShapeFieldName,"");
 				//alias names are not set by createfeatclass, so set manually here
-				IObjectClass objclasz = (IObjectClass) NewFeatCls;
-				IClassSchemaEdit classschema = objclasz as IClassSchemaEdit;
+				IClassSchemaEdit classschema = NewFeatCls as IClassSchemaEdit;
                 
 				// CreateFeatureClass does not carry the alias over, so it is set here after
 				// creation.
@@ -1789,12 +1787,12 @@ namespace ReprojectionTool
 
 				// If several transformations share the requested name, the last one in sorted key
 				// order wins. If none match, null is returned.
-				foreach(string ii in GTList)
+				foreach(string key in GTList)
 				{
-					IGeoTransformation test1 = (IGeoTransformation) GeoTransSort[ii];
-					if(test1.Name == GeoTransName)
+					IGeoTransformation GeoTrans = (IGeoTransformation) GeoTransSort[key];
+					if(GeoTrans.Name == GeoTransName)
 					{
-						RetVal = test1;
+						RetVal = GeoTrans;
 					}
 				}
 				return RetVal;
@@ -2419,9 +2417,9 @@ namespace ReprojectionTool
 			AccessWorkspaceFactory FactGDB = new AccessWorkspaceFactoryClass();
 			IWorkspace WSGDB = FactGDB.OpenFromFile(m_TargetPGDBPath,0);
 			//enumerate all of the datasets
-			IEnumDataset ENUM = WSGDB.get_Datasets(esriDatasetType.esriDTAny);
-			ENUM.Reset();
-			IDataset DS = ENUM.Next();
+			IEnumDataset EnumDS = WSGDB.get_Datasets(esriDatasetType.esriDTAny);
+			EnumDS.Reset();
+			IDataset DS = EnumDS.Next();
 			//get a feature datasetcontainer from a dataset
 			IFeatureClassContainer FeatContainer;
 			//get an enumeration of featclasses in a dataset
@@ -2462,7 +2460,7 @@ namespace ReprojectionTool
 						FC = EnumDSFC.Next();
 					}
 				}
-				DS = ENUM.Next();
+				DS = EnumDS.Next();
 			}
 
 			SetStatusBarMsg("Updating geodatabase level metadata ...");
@@ -2509,8 +2507,6 @@ namespace ReprojectionTool
 			YearStr = DateTime.Now.Year.ToString();
 			MonthStr = DateTime.Now.Month.ToString("00");
 			DayStr = DateTime.Now.Day.ToString("00");
-			System.TimeSpan TimeHolder = DateTime.Now.TimeOfDay;
-			TimeHolder.ToString();
 			// The month and day are zero-padded, so each date gives its own digits. An existing log
 			// with the same name, from the same day, is deleted first.
 			string YearMonDay = YearStr + MonthStr + DayStr;

@@ -134,7 +134,7 @@ namespace ReprojectionTool
 				else
 				{
 					tempSpatRef = SRDlg.DoModalEdit(InputSpatRef,
-						(true & false), false, false, false, false, false,
+						false, false, false, false, false, false,
 						false, 0);
 					if(tempSpatRef == null)
 						tempSpatRef = InputSpatRef;
@@ -731,7 +731,7 @@ namespace ReprojectionTool
 				}
 				else if(TargetSpatRef is IGeographicCoordinateSystem)
 				{
-					IGeographicCoordinateSystem2 PCS = (IGeographicCoordinateSystem2)TargetSpatRef;
+					IGeographicCoordinateSystem2 GCS = (IGeographicCoordinateSystem2)TargetSpatRef;
 				}
 			}
 			catch(Exception ex)

@@ -763,17 +763,17 @@ namespace ReprojectionTool
 			{
 				// If the shifted width or height is zero, the double division gives Infinity
 				// instead of throwing, so the catch is not reached for that case.
-				double valPrecitionX = 2147483648 / (m_MaxXAfterShift - m_MinXAfterShift);
-				double valPrecitionY = 2147483648 / (m_MaxYAfterShift - m_MinYAfterShift);
+				double valPrecisionX = 2147483648 / (m_MaxXAfterShift - m_MinXAfterShift);
+				double valPrecisionY = 2147483648 / (m_MaxYAfterShift - m_MinYAfterShift);
 
 				// The smaller axis limit is returned so that both width and height fit.
-				if (valPrecitionX < valPrecitionY)
+				if (valPrecisionX < valPrecisionY)
 				{
-					return System.Math.Round(valPrecitionX, 5);
+					return System.Math.Round(valPrecisionX, 5);
 				}
 				else
 				{
-					return System.Math.Round(valPrecitionY, 5);
+					return System.Math.Round(valPrecisionY, 5);
 				}
 			}
 			catch(Exception ex)

@@ -62,7 +62,7 @@ namespace us.fed.fs.norrelin
 		private Label lblNetwork;
 		private int m_OriginalLblNetworkHeight = 0;
 		private int m_OriginalBtnOKTop = 0;
-		private int m_OriginalBtnCancel = 0;
+		private int m_OriginalBtnCancelTop = 0;
 		private int m_OriginalFormHeight = 0;
 		private Button btnSpatialDomain;
 		private IGeoTransformation m_GeoTrans = null;
@@ -169,7 +169,7 @@ namespace us.fed.fs.norrelin
 			// Keep the designer positions before DisplayNetworks runs, because it computes the new
 			// positions as offsets from these values.
 			m_OriginalBtnOKTop = btnOK.Top;
-			m_OriginalBtnCancel = btnCancel.Top;
+			m_OriginalBtnCancelTop = btnCancel.Top;
 			m_OriginalFormHeight = this.Height;
 			m_OriginalLblNetworkHeight = lblNetwork.Height;
 
@@ -471,11 +471,11 @@ namespace us.fed.fs.norrelin
 			if (this.cmbGeoTransformation.SelectedIndex != -1)
 			{
 				string name = cmbGeoTransformation.SelectedItem.ToString();
-				System.Collections.ICollection c = m_GeoTransSL.GetKeyList();
+				System.Collections.ICollection keys = m_GeoTransSL.GetKeyList();
 				IGeoTransformation transformation; 
 				// Matching is by display name; if two entries share a name, the last one in key
 				// order is kept.
-				foreach (string key in c)
+				foreach (string key in keys)
 				{
 					transformation = (IGeoTransformation)m_GeoTransSL[key];
 					if (transformation.Name == name)
@@ -616,8 +616,8 @@ namespace us.fed.fs.norrelin
 
 				if (m_GxObj is IGxDatabase)
 				{
-					IGxDatabase F = (IGxDatabase)m_GxObj;
-					IWorkspace WS = F.Workspace;
+					IGxDatabase GxDb = (IGxDatabase)m_GxObj;
+					IWorkspace WS = GxDb.Workspace;
 					PGDB = WS.PathName;
 				}
 				return PGDB;
@@ -1167,9 +1167,9 @@ namespace us.fed.fs.norrelin
 		/// </summary>
 		private void PopulateGeoTrans(SortedList GeoTransSL)
 		{
-			System.Collections.ICollection c = GeoTransSL.GetKeyList();
+			System.Collections.ICollection keys = GeoTransSL.GetKeyList();
 			IGeoTransformation transformation;
-			foreach (string key in c)
+			foreach (string key in keys)
 			{
 				transformation = (IGeoTransformation)GeoTransSL[key];
 				this.cmbGeoTransformation.Items.Add(transformation.Name);
@@ -1268,16 +1268,16 @@ namespace us.fed.fs.norrelin
 			//as how it is now
 			lblNetwork.Height = 16 * NetworkCount;
 			btnOK.Top = m_OriginalBtnOKTop + (16 * NetworkCount);
-			btnCancel.Top = m_OriginalBtnCancel + (16 * NetworkCount);
+			btnCancel.Top = m_OriginalBtnCancelTop + (16 * NetworkCount);
 			//increse form height 
 			this.Height = m_OriginalFormHeight + (16 * NetworkCount);
 
 			string TempStr = string.Empty;
 			string NetworkStr = string.Empty;
 
-			System.Collections.ICollection c = NetworksSL.GetKeyList();
+			System.Collections.ICollection keys = NetworksSL.GetKeyList();
 
-			foreach (int key in c)
+			foreach (int key in keys)
 			{
 				NetworkStr = (string)NetworksSL[key];	
 				TempStr = TempStr + NetworkStr + "\n";

@@ -264,7 +264,7 @@ namespace us.fed.fs.norrelin {
                 // With the same datum a plain Project is used; otherwise ProjectEx applies the
                 // geographic transformation and direction resolved in SetData.
                 if (m_SpatRefUtilities.DatumSame) {
-                    IGeometry Geo = (IGeometry)InFeat.Shape;
+                    IGeometry Geo = InFeat.Shape;
                     Geo.Project(m_TargetSpatRef);
                     OutFeatBuff.Shape = Geo; 
                 }
@@ -938,11 +938,11 @@ namespace us.fed.fs.norrelin {
                     IFeatureWorkspaceManage2 WorkspaceManager = (InWS as IFeatureWorkspaceManage2);
                     // Class IDs differ between databases, so each source ID is turned into a name
                     // and then into the ID of the same-named target class.
-                    string String1 = WorkspaceManager.GetObjectClassNameByID(TopoRule.OriginClassID);
-                    IFeatureClass FeatCls1 = OutFeatWS.OpenFeatureClass(String1);
+                    string OriginClassName = WorkspaceManager.GetObjectClassNameByID(TopoRule.OriginClassID);
+                    IFeatureClass FeatCls1 = OutFeatWS.OpenFeatureClass(OriginClassName);
                     NewTopoRule.OriginClassID = FeatCls1.ObjectClassID;
-                    string String2 = WorkspaceManager.GetObjectClassNameByID(TopoRule.DestinationClassID);
-                    IFeatureClass FeatCls2 = OutFeatWS.OpenFeatureClass(String2);
+                    string DestinationClassName = WorkspaceManager.GetObjectClassNameByID(TopoRule.DestinationClassID);
+                    IFeatureClass FeatCls2 = OutFeatWS.OpenFeatureClass(DestinationClassName);
                     NewTopoRule.DestinationClassID = FeatCls2.ObjectClassID;
                     // A rule the target topology refuses is skipped without an error.
                     if (OutputTopoRuleContainer.get_CanAddRule(NewTopoRule)) { OutputTopoRuleContainer.AddRule(NewTopoRule); }
@@ -1591,8 +1591,6 @@ namespace us.fed.fs.norrelin {
             CurrYear = DateTime.Now.Year.ToString();
             CurrMonth = DateTime.Now.Month.ToString("00");
             CurrDay = DateTime.Now.Day.ToString("00");
-            TimeSpan CurrentTime = DateTime.Now.TimeOfDay;
-            CurrentTime.ToString();
             // Month and day are zero-padded, so each date gives its own digits.
             CurrentDate = CurrYear + CurrMonth + CurrDay;
             m_LogFilePath = Directory.GetParent(m_TargetPGDBPath) + "\\ReproToolLog_" + CurrentDate + "_" + GetTargetGDBName(m_TargetPGDBPath) + ".txt";
