@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The jobs of the dialog, run through the command as the catalog application runs it, on a
+	/// What the dialog does, run through the command as the catalog application runs it, on a
 	/// copy of the sample geodatabase.
 	/// </summary>
 	public class MainProcTests
